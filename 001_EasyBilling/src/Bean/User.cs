@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Json;
+
+
+namespace EasyBilling.Bean
+{
+    [DataContract]
+    class userloginrequest
+    {
+        [DataMember(Order = 0)]
+        public UInt32 msg { get; set; }
+        [DataMember(Order = 1)]
+        public string username { get; set; }
+        [DataMember(Order = 2)]
+        public string pwd { get; set; }
+    }
+
+    [DataContract]
+    class rememberpwd
+    {
+        [DataMember(Order = 0)]
+        public UInt32 msg { get; set; }
+        [DataMember(Order = 1)]
+        public string username { get; set; }
+        [DataMember(Order = 2)]
+        public string pwd { get; set; }
+    }
+
+    [DataContract]
+    class userStatubean
+    {
+        [DataMember(Order = 0)]
+        public UInt32 msg { get; set; }
+    }
+
+    [DataContract]
+    class userrelativebean
+    {
+        [DataMember(Order = 0)]
+        public UInt32 msg { get; set; }
+        [DataMember(Order = 1)]
+        public string username { get; set; }
+        [DataMember(Order = 2)]
+        public string currversion { get; set; }
+        [DataMember(Order = 3)]
+        public string flag { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[UnsafeValueType]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct NativeRecordAf
+{
+	[SpecialName]
+	public unsafe static void CopyFrom(NativeRecordAf* A0, NativeRecordAf* A1)
+	{
+		Module1.fpn(A0, A1);
+	}
+
+	[SpecialName]
+	public unsafe static void Destroy(NativeRecordAf* A0)
+	{
+		Module1.fpo(A0);
+	}
+}
