@@ -772,7 +772,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::std.RecordConstIterator* MakeRecordConstIterator(global::std.RecordConstIterator* self, global::std.NativeRecordAf* _Ptr, global::std._Container_base_aux* _Pvector)
 	{
-		InitDequeIteratorBase((global::std.DequeIteratorBase*)self);
+		InitDequeIteratorBase((DequeIteratorBase*)self);
 		if (_Pvector == null || *(global::std.NativeRecordAf**)((sbyte*)_Pvector + 12) > _Ptr || _Ptr > *(global::std.NativeRecordAf**)((sbyte*)_Pvector + 16))
 		{
 			_invalid_parameter_noinfo();

@@ -843,7 +843,7 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe CMarkup.FilePathString* CreateFilePathString(CMarkup.FilePathString* d, ATL.NativeRecordEd* s)
+    internal static unsafe CMarkup.FilePathString* CreateFilePathString(CMarkup.FilePathString* d, NativeRecordEd* s)
     {
         *(sbyte**)d = fqm((ATL.fs*)s);
         return d;
@@ -928,7 +928,7 @@ internal partial class Module1
 
     internal static unsafe CMarkup.NodePos* CreateNodePos(CMarkup.NodePos* d)
     {
-        fpv((ATL.NativeRecordEd*)((byte*)d + 16));
+        fpv((NativeRecordEd*)((byte*)d + 16));
         return d;
     }
 

@@ -1,3 +1,5 @@
+using NativeRecordAf = std.NativeRecordAf;
+
 internal partial class Module1 {
     internal static unsafe int AllocateNodeIndex(CMarkup* markup) {
         if (*(int*)((nint)markup + 20) == fiw((CMarkup.PosArray*)((nint)markup + 48))) {
@@ -808,7 +810,7 @@ internal partial class Module1 {
             buffer = (sbyte*)fsv((uint)(srcLength + 16));
             memset((void*)buffer, 0, (uint)(srcLength + 16));
             memcpy((void*)buffer, (void*)fpp(strSrcData), (uint)srcLength);
-            encLength = dataEncrypt(buffer, srcLength, pKey, 0, 8);
+            encLength = dataEncrypt(buffer, srcLength, pKey, null, 8);
             hexBuffer = (sbyte*)fsv((uint)(encLength * 2 + 1));
             memset((void*)hexBuffer, 0, (uint)(encLength * 2 + 1));
             fgw((byte*)buffer, (byte*)hexBuffer, encLength);
@@ -837,7 +839,7 @@ internal partial class Module1 {
             decoded = (sbyte*)fsv((uint)(srcLength / 2 + 1));
             memset((void*)decoded, 0, (uint)(srcLength / 2 + 1));
             fgx((byte*)buffer, (byte*)decoded, srcLength);
-            int decLength = dataDecrypt(decoded, srcLength / 2, pKey, 0, 8);
+            int decLength = dataDecrypt(decoded, srcLength / 2, pKey, null, 8);
             fqt(strData, decoded);
             fpq(buffer);
             fpq(decoded);

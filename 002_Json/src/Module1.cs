@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using NativeRecordAf = std.NativeRecordAf;
+using NativeRecordLf = std.NativeRecordLf;
 
 internal partial class Module1
 {

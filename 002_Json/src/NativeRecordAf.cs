@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
+namespace std;
+
 [UnsafeValueType]
 [NativeCppClass]
 [MiscellaneousBits(64)]

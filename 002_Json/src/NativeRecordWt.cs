@@ -2,6 +2,8 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 
+namespace std;
+
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]

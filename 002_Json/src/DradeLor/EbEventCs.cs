@@ -62,6 +62,16 @@ namespace DradeLor
             dcreateThreadPool(dgetThreadCount());
         }
 
+        ///<summary>
+        ///把消息交给底层引擎，字符串以 UTF-8 传递
+        ///</summary>
+        [DllImport("DradeLor.dll", ExactSpelling = true)]
+        private static extern void draiseEvent(uint msg, [MarshalAs(UnmanagedType.LPUTF8Str)] string param);
+        public override void raiseEvent(uint msg, string param)
+        {
+            draiseEvent(msg, param);
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Without braces, this if governs the whole try/finally and the else pairs with it.

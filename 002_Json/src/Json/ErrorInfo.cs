@@ -10,7 +10,7 @@ namespace Json;
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 [StructLayout(LayoutKind.Sequential, Size = 148)]
-internal struct Reader
+internal partial struct Reader
 {
 	[UnsafeValueType]
 	[NativeCppClass]

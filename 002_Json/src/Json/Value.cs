@@ -9,7 +9,7 @@ namespace Json;
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct Value
+internal partial struct Value
 {
 	[SpecialName]
 	public unsafe static void CopyFrom(Value* A0, Value* A1)

@@ -1,0 +1,334 @@
+// Imports of the decompiled native internals: the engine's own functions from DradeLor.dll, Win32's from
+// kernel32, user32 and ws2_32, the C runtime's from msvcrt. Each signature is read off its call sites.
+// Nothing at run time calls them, and the engine stand-in (stubs/DradeLor) implements none of them.
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void cjg(NativeRecordBb* A0, NativeRecordBb* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void cmp(CMarkup.PosArray* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void cmq(CMarkup.PosArray* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void cmv(CMarkup.NodePos* A0, uint A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void col(CHILDWNDINFO* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void crh(NativeRecordMu* A0, NativeRecordMu* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void crw(NativeRecordNw* A0, NativeRecordNw* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void csj(NativeRecordOe* A0, NativeRecordOe* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void csw(NativeRecordNb* A0, NativeRecordNb* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void cth(NativeRecordNf* A0, NativeRecordNf* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void cua(NativeRecordOs* A0, NativeRecordOs* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void des(ChildWindowTailBase* A0, ChildWindowTailBase* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void Des(sbyte* A0, sbyte* A1, int A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dex(HWND__** A0, uint A1, HWND__** A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dfe(NativeRecordEd* A0, NativeRecordEd* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dfg(CHILDWNDINFO* A0, CHILDWNDINFO* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe NativeRecordEd* dfm(NativeRecordEd* A0, NativeRecordEd* A1, NativeRecordEd* A2, NativeRecordMu* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe CHILDWNDINFO* dfo(CHILDWNDINFO* A0, CHILDWNDINFO* A1, CHILDWNDINFO* A2, NativeRecordNb* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe HWND__** dfq(HWND__** A0, HWND__** A1, HWND__** A2, NativeRecordNf* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void* dfv(std._Iterator_base_aux* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe MessageControl* dgo();
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dje(VectorCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void djl(ContainerCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void djt(DequeCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void djv(ListCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void djw(SetCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void djx(ContainerCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf* djz(ContainerCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dka(ContainerCore* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dkb(ContainerCore* A0, std.NativeRecordAf* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf* dlg(DequeIterator* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf* dlp(uint A0, void* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dlq(std.NativeRecordAf* A0, std.NativeRecordAf* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf** dlz(uint A0, void* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dmq(std.NativeRecordAf** A0, uint A1, std.NativeRecordAf** A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dmt(UIManager* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dni(Json.Reader* A0, Json.Reader.Token* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dnn(Json.Reader* A0, sbyte* A1, sbyte* A2, Json.CommentPlacement A3);
+	[DllImport("DradeLor.dll")]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool dno(Json.Reader* A0);
+	[DllImport("DradeLor.dll")]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool dnp(Json.Reader* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void doa(Json.Reader.ErrorInfo* A0, Json.Reader.ErrorInfo* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe sbyte doe(Json.Reader* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dpk(Json.OurReader.ErrorInfo* A0, Json.OurReader.ErrorInfo* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dpl(Json.OurReader.ErrorInfo* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dsx(NativeRecordRl* A0, NativeRecordRl* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dtm(NativeRecordTk* A0, NativeRecordTk* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dtr(NativeRecordTp* A0, NativeRecordTp* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dug(NativeRecordTu* A0, NativeRecordTu* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void dvj(NativeRecordRg* A0, NativeRecordRg* A1);
+	[DllImport("DradeLor.dll")]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool eiz(Json.Value.CZString* A0, Json.Value.CZString* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ejf(Json.Value* A0, Json.Value* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void eji(Json.Value* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ekp(std.NodeValue* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe uint emt(std.OrderedMap* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void eoi(std.NativeRecordWl* A0, std.NativeRecordWl* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void eor(std.NativeRecordWp* A0, std.NativeRecordWp* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.TreeNodeScope._Node* epd(std.OrderedMap* A0, std.TreeNodeScope._Node* A1, std.TreeNodeScope._Node* A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ept(std.NativeRecordWt* A0, std.NativeRecordWt* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void eqi();
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void erl(std.OrderedMap* A0, std.InsertResult* A1, Json.Value.CZString* A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.TreeNodeScope._Node* erm(std.OrderedMap* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void etk(Json.PathArgument* A0, uint A1, Json.PathArgument* A2, std.NativeRecordWp* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void etm(std.NativeRecordAf* A0, uint A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void etn(Json.PathArgument** A0, Json.PathArgument** A1, std.NativeRecordWl* A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe Json.PathArgument** ets(uint A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ett(Json.PathArgument* A0, Json.PathArgument* A1, std.NativeRecordWp* A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe Json.PathArgument* ety(uint A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.TreeNodeScope._Node* euf(uint A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf* euo(std.RecordConstIterator A0, std.RecordConstIterator A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf* eup(std.RecordIterator A0, std.RecordIterator A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe Json.PathArgument** euv(Json.PathArgument** A0, Json.PathArgument** A1, Json.PathArgument** A2, std.NativeRecordWl* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe Json.PathArgument** euw(Json.PathArgument*** A0, std._Unchanged_checked_iterator_base_type_tag A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe Json.PathArgument* evb(Json.PathArgument* A0, Json.PathArgument* A1, Json.PathArgument* A2, std.NativeRecordWp* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.NativeRecordAf* evh(std.NativeRecordAf* A0, std.NativeRecordAf* A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void evz(Json.PathArgument** A0, uint A1, Json.PathArgument** A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fbj(CServiceEventSelect* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fca(std.yn* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fcb(std.NativeRecordYf* A0, std.NativeRecordYf* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe std.ym._Node* fdd(uint A0, void* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fdi(SOCK_PACK* A0, SOCK_PACK* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void* fdz(std.yt* A0, uint A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fen(std.yz* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void feo(std.NativeRecordYu* A0, std.NativeRecordYu* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fev();
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ffl(tag_TLV* A0, uint A1, tag_TLV* A2, std.NativeRecordYu* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ffm(tag_TLV* A0, tag_TLV* A1, std.NativeRecordYu* A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe tag_TLV* ffr(uint A0, void* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe tag_TLV* ffx(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.NativeRecordYu* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fgg(tag_TLV* A0, tag_TLV* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe tag_TLV* fgi(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.NativeRecordYu* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fgw(byte* A0, byte* A1, int A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fgx(byte* A0, byte* A1, int A2);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe int fic(CMarkup.ElemPos* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe int fil(CMarkup.ElemPos* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fim(CMarkup.ElemPos* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe int fiw(CMarkup.PosArray* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe CMarkup.ElemPos* fix(CMarkup.PosArray* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fje(CMarkup.NodeStack* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fjg(CMarkup* A0, int A1, int A2, int A3);
+	[DllImport("DradeLor.dll")]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool fjq(FilePathString A0, NativeRecordEd* A1, NativeRecordEd* A2, int* A3);
+	[DllImport("DradeLor.dll")]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool fjs(FilePathString A0, NativeRecordEd* A1, NativeRecordEd* A2, int* A3);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fks(CMarkup* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool fkt(CMarkup* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe int flr(CMarkup* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fma(CMarkup* A0, int A1, int* A2, int* A3, int* A4, int* A5);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fmc(uint* A0, byte* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpn(std.NativeRecordAf* A0, std.NativeRecordAf* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpo(std.NativeRecordAf* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe sbyte* fpp(std.NativeRecordAf* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpq(void* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpv(NativeRecordEd* A0, NativeRecordEd* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpv(NativeRecordEd* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpw(NativeRecordEd* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpx(NativeRecordFg* A0, NativeRecordFg* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpx(NativeRecordFg* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpy(NativeRecordFg* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fpz(NativeRecordGb* A0, NativeRecordGb* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fqb(NativeRecordFg* A0, NativeRecordFg* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe int fqj(NativeRecordEd* A0, char* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe sbyte* fqm(ATL.fs* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fqo(NativeRecordEd* A0, char* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fqo(NativeRecordEd* A0, NativeRecordEd* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fqp(ATL.fs* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe int fqq(ATL.fs* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe char* fqr(ATL.fs* A0, int A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fqs(ATL.fs* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void fqt(std.NativeRecordAf* A0, sbyte* A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe sbyte* fqw(std.NativeRecordAf* A0, uint A1);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe uint fqx(std.NativeRecordAf* A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void* fsv(uint A0);
+	[DllImport("DradeLor.dll")]
+	internal static extern unsafe void ftd(std.NativeRecordAf* A0);
+
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe int CloseHandle(void* hObject);
+	[DllImport("kernel32.dll")]
+	internal static extern int CloseHandle(int hObject);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe void InitializeCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe void EnterCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe void LeaveCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe int DeleteFileW(char* lpFileName);
+	[DllImport("kernel32.dll")]
+	internal static extern uint GetTickCount();
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe int MultiByteToWideChar(uint CodePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, char* lpWideCharStr, int cchWideChar);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe int WideCharToMultiByte(uint CodePage, uint dwFlags, char* lpWideCharStr, int cchWideChar, sbyte* lpMultiByteStr, int cbMultiByte, sbyte* lpDefaultChar, int* lpUsedDefaultChar);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe int SetEvent(void* hEvent);
+	[DllImport("kernel32.dll")]
+	internal static extern void Sleep(uint dwMilliseconds);
+	[DllImport("kernel32.dll")]
+	internal static extern unsafe uint WaitForSingleObject(void* hHandle, uint dwMilliseconds);
+	[DllImport("user32.dll")]
+	internal static extern unsafe int GetClassNameW(HWND__* hWnd, char* lpClassName, int nMaxCount);
+	[DllImport("user32.dll")]
+	internal static extern unsafe int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
+	[DllImport("ws2_32.dll")]
+	internal static extern int closesocket(uint s);
+	[DllImport("ws2_32.dll")]
+	internal static extern unsafe int recv(uint s, sbyte* buf, int len, int flags);
+
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern void _invalid_parameter_noinfo();
+	[DllImport("msvcrt.dll", EntryPoint = "??2@YAPAXI@Z", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void* @new(uint size);
+	[DllImport("msvcrt.dll", EntryPoint = "??3@YAXPAX@Z", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void delete(void* pointer);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void* malloc(uint size);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void free(void* memblock);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void* memcpy(void* dest, void* src, uint count);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void* memmove(void* dest, void* src, uint count);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe int memmove_s(void* dest, uint numberOfElements, void* src, uint count);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern unsafe void* memset(void* dest, int c, uint count);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern int isspace(int c);
+	[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
+	internal static extern int labs(int n);
+}
