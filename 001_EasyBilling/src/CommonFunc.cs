@@ -32,7 +32,7 @@ namespace EasyBilling
            }
 	   }
 
-	   public static BitmapImage getBmpImage(string strPath, bool bUri)
+	   public static BitmapImage getBmpImage(string strPath, bool bUri = false)
        {
            BitmapImage myBitmapImage = new BitmapImage();
            myBitmapImage.BeginInit();
@@ -102,7 +102,7 @@ namespace EasyBilling
                 render.WriteToStream(qrCode.Matrix, ImageFormat.Png, stream);
         }
 
-       public static void showErrormsg(string msg, string param)
+       public static void showErrormsg(string msg, string param = "")
        {
            MainWindow main = (MainWindow)System.Windows.Application.Current.MainWindow;
             main.showErrormsg(msg, param);

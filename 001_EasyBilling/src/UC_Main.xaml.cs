@@ -55,6 +55,7 @@ namespace EasyBilling
             {
                 bTimeup = true;
                 CommonFunc.getUserRelative(strUser);
+                statuQueryTimer.Start();
             }
         }
 

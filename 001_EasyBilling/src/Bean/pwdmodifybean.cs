@@ -6,7 +6,7 @@ namespace EasyBilling.Bean
 	/// Carries both the old and new password, in the order msg, username, oldpwd, newpwd.
 	/// </summary>
 	[DataContract]
-    class pwdmodifybean
+    class pwdmodifyrequest
     {
 		[DataMember(Order = 0)]
         public uint msg { get; set; }
