@@ -423,6 +423,15 @@ static unsigned int handle(unsigned int msg, const char *json, char *out, size_t
 	}
 }
 
+struct answer { unsigned int code; const char *text; };
+
+static void *deliver(void *arg)
+{
+	struct answer *a = arg;
+	callback(a->code, a->text);
+	return NULL;
+}
+
 static void *worker(void *unused)
 {
 	static char empty[] = "";
@@ -443,8 +452,14 @@ static void *worker(void *unused)
 		answer[0] = 0;
 		code = handle(r->msg, r->json ? r->json : empty, answer, sizeof answer);
 		pthread_mutex_unlock(&data_lock);
-		if (code && callback)
-			callback(code, answer);
+		/* Each answer goes out on a thread that ends with it, so that no worker stays attached to the
+		 * runtime that the callback runs in (Mono waits at exit for threads attached to it). */
+		if (code && callback) {
+			pthread_t thread;
+			struct answer a = { code, answer };
+			if (pthread_create(&thread, NULL, deliver, &a) == 0)
+				pthread_join(thread, NULL);
+		}
 		free(r->json);
 		free(r);
 	}
