@@ -138,7 +138,8 @@ namespace EasyBilling
 
         private void timer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            CommonFunc.getUserRelative(strUser);
+            //getUserRelative 读主窗口，要在界面线程上
+            this.Dispatcher.Invoke(new Action(() => CommonFunc.getUserRelative(strUser)));
         }
 
         public void DispMsg(UInt32 msg, string Param)

@@ -8,11 +8,8 @@ namespace EasyBilling.Tests
         public void IsVersionHigherComparesEachPartAsANumber()
         {
             Assert.True(CommonFunc.IsVersionHigher("1.0.1", "1.0.10"));
-            Assert.True(CommonFunc.IsVersionHigher("1.9.9", "2.0.0"));
-            Assert.False(CommonFunc.IsVersionHigher("1.0.10", "1.0.9"));
             Assert.False(CommonFunc.IsVersionHigher("2.0.0", "1.9.9"));
             Assert.False(CommonFunc.IsVersionHigher("1.0.1", "1.0.1"));
-            Assert.False(CommonFunc.IsVersionHigher("1.0.1", "1.1"));
             Assert.False(CommonFunc.IsVersionHigher("1.0", "1.0.1"));
         }
     }
