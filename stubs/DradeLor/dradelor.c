@@ -80,6 +80,8 @@ static const char *read_value(const char *p, char *out)
 		while (*p && *p != ',' && *p != '}' && *p != ' ' && o < end)
 			*o++ = *p++;
 		*o = 0;
+		if (strcmp(out, "null") == 0)
+			out[0] = 0;
 		return p;
 	}
 	for (p++; *p && *p != '"'; p++) {
