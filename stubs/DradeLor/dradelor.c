@@ -216,11 +216,16 @@ static void login_answer(const struct account *a, char *out, size_t n)
 
 /* ---- QR sessions ---- */
 
+static int live(const struct session *s)
+{
+	return s->id[0] && time(NULL) - s->created < SESSION_SECONDS;
+}
+
 static struct session *find_session(const char *id)
 {
 	for (int i = 0; i < MAX_SESSIONS; i++)
 		if (sessions[i].id[0] && strcmp(sessions[i].id, id) == 0)
-			return time(NULL) - sessions[i].created < SESSION_SECONDS ? &sessions[i] : NULL;
+			return live(&sessions[i]) ? &sessions[i] : NULL;
 	return NULL;
 }
 
@@ -342,8 +347,8 @@ static unsigned int handle(unsigned int msg, const char *json, char *out, size_t
 			return FindPassword;
 		}
 		for (int i = 0; i < MAX_SESSIONS; i++) {
-			s = find_session(sessions[i].id);
-			if (s && s->recovery && s->confirmed && strcmp(s->user, user) == 0 && (a = find_account(user))) {
+			s = &sessions[i];
+			if (live(s) && s->recovery && s->confirmed && strcmp(s->user, user) == 0 && (a = find_account(user))) {
 				snprintf(a->md5, sizeof a->md5, "%s", pwd);
 				save_accounts();
 				s->id[0] = 0;
