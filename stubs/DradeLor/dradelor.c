@@ -9,6 +9,7 @@
  *   release.txt      the newest release, a line each: version, package path or file: URL, name, size
  *   rememberpwd.txt  the remembered user name and password, a line each
  * dconfirmQRSession plays the phone app's part: it confirms a QR login or recovery session for a user.
+ * dsetScannerConnected plays the scanner's part: it tells the UI that the scanner was plugged in or pulled out.
  */
 #include <pthread.h>
 #include <stdio.h>
@@ -23,7 +24,7 @@
 
 enum {
 	GetQRCode = 2, GetQRError, GetUserStatus, GetUserFailer, UserLogin, LogError, PWDMODIFY,
-	PwdModifyError, FindPassword, FindPWDError, UserRelative, DownFile, SetOutDate = 15,
+	PwdModifyError, FindPassword, FindPWDError, UserRelative, DownFile, SetOutDate = 15, ScannerConnChange,
 	RememberPwd = 17, ReadUserPwd, OsVersion, ShellOpen, ShowMsg, SetParam, InputCode
 };
 
@@ -532,4 +533,14 @@ int dconfirmQRSession(const char *sessionId, const char *user)
 	}
 	pthread_mutex_unlock(&data_lock);
 	return result;
+}
+
+/* The scanner's part: sends ScannerConnChange, "1" when connected is nonzero and "0" when it is 0, on a
+ * thread that ends with it, as the workers send their answers. */
+void dsetScannerConnected(int connected)
+{
+	pthread_t thread;
+	struct answer a = { ScannerConnChange, connected ? "1" : "0" };
+	if (callback && pthread_create(&thread, NULL, deliver, &a) == 0)
+		pthread_join(thread, NULL);
 }

@@ -136,11 +136,13 @@ namespace EasyBilling.Tests
         }
 
         [Fact]
-        public void HelpFileMissing()
+        public void Help()
         {
+            // The shipped help file is opened without a message; only the missing one answers ShowMsg.
             Engine.Prepare("tester", "right-pwd");
             Engine.Raise((uint)UCMsg.FILE_OPENDEAL, new shellopen { msg = (uint)UCMsg.FILE_OPENDEAL, path = "帮助文档.chm" });
-            Assert.Contains("帮助文档.chm", Engine.Next((uint)BWMsg.BW_DISP_NOTICERRORMSG).Item2);
+            Engine.Raise((uint)UCMsg.FILE_OPENDEAL, new shellopen { msg = (uint)UCMsg.FILE_OPENDEAL, path = "没有的文档.chm" });
+            Assert.Contains("没有的文档.chm", Engine.Next((uint)BWMsg.BW_DISP_NOTICERRORMSG).Item2);
         }
 
         [Fact]
