@@ -440,6 +440,16 @@ static void *deliver(void *arg)
 	return NULL;
 }
 
+/* Sends an answer on a thread that ends with it, so that no thread of the stand-in stays attached to the
+ * runtime that the callback runs in (Mono waits at exit for threads attached to it). */
+static void send_answer(unsigned int code, const char *text)
+{
+	pthread_t thread;
+	struct answer a = { code, text };
+	if (callback && pthread_create(&thread, NULL, deliver, &a) == 0)
+		pthread_join(thread, NULL);
+}
+
 static void *worker(void *unused)
 {
 	static char empty[] = "";
@@ -460,14 +470,8 @@ static void *worker(void *unused)
 		answer[0] = 0;
 		code = handle(r->msg, r->json ? r->json : empty, answer, sizeof answer);
 		pthread_mutex_unlock(&data_lock);
-		/* Each answer goes out on a thread that ends with it, so that no worker stays attached to the
-		 * runtime that the callback runs in (Mono waits at exit for threads attached to it). */
-		if (code && callback) {
-			pthread_t thread;
-			struct answer a = { code, answer };
-			if (pthread_create(&thread, NULL, deliver, &a) == 0)
-				pthread_join(thread, NULL);
-		}
+		if (code)
+			send_answer(code, answer);
 		free(r->json);
 		free(r);
 	}
@@ -535,12 +539,9 @@ int dconfirmQRSession(const char *sessionId, const char *user)
 	return result;
 }
 
-/* The scanner's part: sends ScannerConnChange, "1" when connected is nonzero and "0" when it is 0, on a
- * thread that ends with it, as the workers send their answers. */
+/* The scanner's part: sends ScannerConnChange, "1" when connected is nonzero and "0" when it is 0, as the
+ * workers send their answers. */
 void dsetScannerConnected(int connected)
 {
-	pthread_t thread;
-	struct answer a = { ScannerConnChange, connected ? "1" : "0" };
-	if (callback && pthread_create(&thread, NULL, deliver, &a) == 0)
-		pthread_join(thread, NULL);
+	send_answer(ScannerConnChange, connected ? "1" : "0");
 }
