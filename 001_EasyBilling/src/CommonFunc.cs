@@ -80,7 +80,7 @@ namespace EasyBilling
             e.username = strUser;
 
             MainWindow mainWnd = (MainWindow)System.Windows.Application.Current.MainWindow;
-            e.currversion = "1.0.1";
+            e.currversion = mainWnd.APP_VERSION;
             e.flag = mainWnd.APP_FLAG;
 
             string jsonString = JSON.stringify(e);

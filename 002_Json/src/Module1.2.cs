@@ -444,8 +444,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Counts 28-byte slots from the buffer start (+12) to the pointer at +20, which ReserveRecords
-	/// sets to the end of the reserved block. A null buffer gives 0, for example 140 bytes gives 5.
+	/// Counts 28-byte records from the buffer start (+12) to the end of the filled ones (+16), not
+	/// to the end of the reserved block (+20). A null buffer gives 0, for example 140 bytes gives 5.
 	/// </summary>
 	internal static unsafe uint GetSize(global::std.RecordVector* self)
 	{
@@ -456,7 +456,7 @@ internal partial class Module1
 		}
 		else
 		{
-			size = (int)(*(sbyte**)((sbyte*)self + 20) - *(sbyte**)((sbyte*)self + 12)) / 28;
+			size = (int)(*(sbyte**)((sbyte*)self + 16) - *(sbyte**)((sbyte*)self + 12)) / 28;
 		}
 
 		uint result = (uint)size;

@@ -11,7 +11,8 @@ internal partial class Module1
         while (i < nLen)
         {
             int n = recv(sock, psz + i, nLen - i, 0);
-            if (n == -1)
+            // 0 means the peer closed the connection: no more bytes will come.
+            if (n <= 0)
             {
                 return false;
             }
