@@ -96,8 +96,8 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static NativeRecordEd* ToEdPointer(CMarkup* d)
+	internal unsafe static CString* GetDoc(CMarkup* d)
 	{
-		return (NativeRecordEd*)d;
+		return (CString*)d;
 	}
 }

@@ -16,15 +16,15 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void col(CHILDWNDINFO* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void crh(NativeRecordMu* A0, NativeRecordMu* A1);
+	internal static extern unsafe void crh(CStringAllocator* A0, CStringAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void crw(NativeRecordNw* A0, NativeRecordNw* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void csj(NativeRecordOe* A0, NativeRecordOe* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void csw(NativeRecordNb* A0, NativeRecordNb* A1);
+	internal static extern unsafe void csw(ChildWindowInfoAllocator* A0, ChildWindowInfoAllocator* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void cth(NativeRecordNf* A0, NativeRecordNf* A1);
+	internal static extern unsafe void cth(WindowHandleAllocator* A0, WindowHandleAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void cua(NativeRecordOs* A0, NativeRecordOs* A1);
 	[DllImport("DradeLor.dll")]
@@ -34,15 +34,15 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dex(HWND__** A0, uint A1, HWND__** A2);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void dfe(NativeRecordEd* A0, NativeRecordEd* A1);
+	internal static extern unsafe void dfe(CString* A0, CString* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dfg(CHILDWNDINFO* A0, CHILDWNDINFO* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe NativeRecordEd* dfm(NativeRecordEd* A0, NativeRecordEd* A1, NativeRecordEd* A2, NativeRecordMu* A3);
+	internal static extern unsafe CString* dfm(CString* A0, CString* A1, CString* A2, CStringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe CHILDWNDINFO* dfo(CHILDWNDINFO* A0, CHILDWNDINFO* A1, CHILDWNDINFO* A2, NativeRecordNb* A3);
+	internal static extern unsafe CHILDWNDINFO* dfo(CHILDWNDINFO* A0, CHILDWNDINFO* A1, CHILDWNDINFO* A2, ChildWindowInfoAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe HWND__** dfq(HWND__** A0, HWND__** A1, HWND__** A2, NativeRecordNf* A3);
+	internal static extern unsafe HWND__** dfq(HWND__** A0, HWND__** A1, HWND__** A2, WindowHandleAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void* dfv(std._Iterator_base_aux* A0);
 	[DllImport("DradeLor.dll")]
@@ -60,21 +60,21 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void djx(ContainerCore* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf* djz(ContainerCore* A0);
+	internal static extern unsafe std.basic_string* djz(ContainerCore* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dka(ContainerCore* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void dkb(ContainerCore* A0, std.NativeRecordAf* A1);
+	internal static extern unsafe void dkb(ContainerCore* A0, std.basic_string* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf* dlg(DequeIterator* A0);
+	internal static extern unsafe std.basic_string* dlg(DequeIterator* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf* dlp(uint A0, void* A1);
+	internal static extern unsafe std.basic_string* dlp(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void dlq(std.NativeRecordAf* A0, std.NativeRecordAf* A1);
+	internal static extern unsafe void dlq(std.basic_string* A0, std.basic_string* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf** dlz(uint A0, void* A1);
+	internal static extern unsafe std.basic_string** dlz(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void dmq(std.NativeRecordAf** A0, uint A1, std.NativeRecordAf** A2);
+	internal static extern unsafe void dmq(std.basic_string** A0, uint A1, std.basic_string** A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dmt(UIManager* A0);
 	[DllImport("DradeLor.dll")]
@@ -96,7 +96,7 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dpl(Json.OurReader.ErrorInfo* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void dsx(NativeRecordRl* A0, NativeRecordRl* A1);
+	internal static extern unsafe void dsx(ErrorInfoAllocator* A0, ErrorInfoAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dtm(NativeRecordTk* A0, NativeRecordTk* A1);
 	[DllImport("DradeLor.dll")]
@@ -104,7 +104,7 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dug(NativeRecordTu* A0, NativeRecordTu* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void dvj(NativeRecordRg* A0, NativeRecordRg* A1);
+	internal static extern unsafe void dvj(ValuePointerAllocator* A0, ValuePointerAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool eiz(Json.Value.CZString* A0, Json.Value.CZString* A1);
@@ -117,13 +117,13 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe uint emt(std.OrderedMap* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void eoi(std.NativeRecordWl* A0, std.NativeRecordWl* A1);
+	internal static extern unsafe void eoi(std.PathArgumentPtrAllocator* A0, std.PathArgumentPtrAllocator* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void eor(std.NativeRecordWp* A0, std.NativeRecordWp* A1);
+	internal static extern unsafe void eor(std.PathArgumentAllocator* A0, std.PathArgumentAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe std.TreeNodeScope._Node* epd(std.OrderedMap* A0, std.TreeNodeScope._Node* A1, std.TreeNodeScope._Node* A2);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ept(std.NativeRecordWt* A0, std.NativeRecordWt* A1);
+	internal static extern unsafe void ept(std.OrderedMapAllocator* A0, std.OrderedMapAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void eqi();
 	[DllImport("DradeLor.dll")]
@@ -131,63 +131,63 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe std.TreeNodeScope._Node* erm(std.OrderedMap* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void etk(Json.PathArgument* A0, uint A1, Json.PathArgument* A2, std.NativeRecordWp* A3);
+	internal static extern unsafe void etk(Json.PathArgument* A0, uint A1, Json.PathArgument* A2, std.PathArgumentAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void etm(std.NativeRecordAf* A0, uint A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	internal static extern unsafe void etm(std.basic_string* A0, uint A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void etn(Json.PathArgument** A0, Json.PathArgument** A1, std.NativeRecordWl* A2);
+	internal static extern unsafe void etn(Json.PathArgument** A0, Json.PathArgument** A1, std.PathArgumentPtrAllocator* A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe Json.PathArgument** ets(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ett(Json.PathArgument* A0, Json.PathArgument* A1, std.NativeRecordWp* A2);
+	internal static extern unsafe void ett(Json.PathArgument* A0, Json.PathArgument* A1, std.PathArgumentAllocator* A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe Json.PathArgument* ety(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe std.TreeNodeScope._Node* euf(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf* euo(std.RecordConstIterator A0, std.RecordConstIterator A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	internal static extern unsafe std.basic_string* euo(std.RecordConstIterator A0, std.RecordConstIterator A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf* eup(std.RecordIterator A0, std.RecordIterator A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	internal static extern unsafe std.basic_string* eup(std.RecordIterator A0, std.RecordIterator A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument** euv(Json.PathArgument** A0, Json.PathArgument** A1, Json.PathArgument** A2, std.NativeRecordWl* A3);
+	internal static extern unsafe Json.PathArgument** euv(Json.PathArgument** A0, Json.PathArgument** A1, Json.PathArgument** A2, std.PathArgumentPtrAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe Json.PathArgument** euw(Json.PathArgument*** A0, std._Unchanged_checked_iterator_base_type_tag A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument* evb(Json.PathArgument* A0, Json.PathArgument* A1, Json.PathArgument* A2, std.NativeRecordWp* A3);
+	internal static extern unsafe Json.PathArgument* evb(Json.PathArgument* A0, Json.PathArgument* A1, Json.PathArgument* A2, std.PathArgumentAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.NativeRecordAf* evh(std.NativeRecordAf* A0, std.NativeRecordAf* A1, std.NativeRecordAf* A2, std.NativeRecordLf* A3);
+	internal static extern unsafe std.basic_string* evh(std.basic_string* A0, std.basic_string* A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void evz(Json.PathArgument** A0, uint A1, Json.PathArgument** A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fbj(CServiceEventSelect* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fca(std.yn* A0);
+	internal static extern unsafe void fca(std.SockPackListBase* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fcb(std.NativeRecordYf* A0, std.NativeRecordYf* A1);
+	internal static extern unsafe void fcb(std.SockPackAllocator* A0, std.SockPackAllocator* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.ym._Node* fdd(uint A0, void* A1);
+	internal static extern unsafe std.SockPackListNodes._Node* fdd(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fdi(SOCK_PACK* A0, SOCK_PACK* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void* fdz(std.yt* A0, uint A1);
+	internal static extern unsafe void* fdz(std.TlvVector* A0, uint A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fen(std.yz* A0);
+	internal static extern unsafe void fen(std.TlvVectorBase* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void feo(std.NativeRecordYu* A0, std.NativeRecordYu* A1);
+	internal static extern unsafe void feo(std.TlvAllocator* A0, std.TlvAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fev();
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ffl(tag_TLV* A0, uint A1, tag_TLV* A2, std.NativeRecordYu* A3);
+	internal static extern unsafe void ffl(tag_TLV* A0, uint A1, tag_TLV* A2, std.TlvAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ffm(tag_TLV* A0, tag_TLV* A1, std.NativeRecordYu* A2);
+	internal static extern unsafe void ffm(tag_TLV* A0, tag_TLV* A1, std.TlvAllocator* A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe tag_TLV* ffr(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe tag_TLV* ffx(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.NativeRecordYu* A3);
+	internal static extern unsafe tag_TLV* ffx(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.TlvAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fgg(tag_TLV* A0, tag_TLV* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe tag_TLV* fgi(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.NativeRecordYu* A3);
+	internal static extern unsafe tag_TLV* fgi(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.TlvAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fgw(byte* A0, byte* A1, int A2);
 	[DllImport("DradeLor.dll")]
@@ -208,10 +208,10 @@ internal partial class Module1
 	internal static extern unsafe void fjg(CMarkup* A0, int A1, int A2, int A3);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool fjq(FilePathString A0, NativeRecordEd* A1, NativeRecordEd* A2, int* A3);
+	internal static extern unsafe bool fjq(FilePathString A0, CString* A1, CString* A2, int* A3);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool fjs(FilePathString A0, NativeRecordEd* A1, NativeRecordEd* A2, int* A3);
+	internal static extern unsafe bool fjs(FilePathString A0, CString* A1, CString* A2, int* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fks(CMarkup* A0, int A1);
 	[DllImport("DradeLor.dll")]
@@ -224,19 +224,19 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fmc(uint* A0, byte* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fpn(std.NativeRecordAf* A0, std.NativeRecordAf* A1);
+	internal static extern unsafe void fpn(std.basic_string* A0, std.basic_string* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fpo(std.NativeRecordAf* A0);
+	internal static extern unsafe void fpo(std.basic_string* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe sbyte* fpp(std.NativeRecordAf* A0);
+	internal static extern unsafe sbyte* fpp(std.basic_string* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fpq(void* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fpv(NativeRecordEd* A0, NativeRecordEd* A1);
+	internal static extern unsafe void fpv(CString* A0, CString* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fpv(NativeRecordEd* A0);
+	internal static extern unsafe void fpv(CString* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fpw(NativeRecordEd* A0);
+	internal static extern unsafe void fpw(CString* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fpx(NativeRecordFg* A0, NativeRecordFg* A1);
 	[DllImport("DradeLor.dll")]
@@ -248,31 +248,31 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fqb(NativeRecordFg* A0, NativeRecordFg* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe int fqj(NativeRecordEd* A0, char* A1);
+	internal static extern unsafe int fqj(CString* A0, char* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe sbyte* fqm(ATL.fs* A0);
+	internal static extern unsafe sbyte* fqm(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqo(NativeRecordEd* A0, char* A1);
+	internal static extern unsafe void fqo(CString* A0, char* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqo(NativeRecordEd* A0, NativeRecordEd* A1);
+	internal static extern unsafe void fqo(CString* A0, CString* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqp(ATL.fs* A0, int A1);
+	internal static extern unsafe void fqp(ATL.CSimpleStringT* A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe int fqq(ATL.fs* A0);
+	internal static extern unsafe int fqq(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe char* fqr(ATL.fs* A0, int A1);
+	internal static extern unsafe char* fqr(ATL.CSimpleStringT* A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqs(ATL.fs* A0);
+	internal static extern unsafe void fqs(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqt(std.NativeRecordAf* A0, sbyte* A1);
+	internal static extern unsafe void fqt(std.basic_string* A0, sbyte* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe sbyte* fqw(std.NativeRecordAf* A0, uint A1);
+	internal static extern unsafe sbyte* fqw(std.basic_string* A0, uint A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe uint fqx(std.NativeRecordAf* A0);
+	internal static extern unsafe uint fqx(std.basic_string* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void* fsv(uint A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ftd(std.NativeRecordAf* A0);
+	internal static extern unsafe void ftd(std.basic_string* A0);
 
 	[DllImport("kernel32.dll")]
 	internal static extern unsafe int CloseHandle(void* hObject);

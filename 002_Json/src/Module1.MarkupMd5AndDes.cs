@@ -1,4 +1,4 @@
-using NativeRecordAf = std.NativeRecordAf;
+using basic_string = std.basic_string;
 
 internal partial class Module1 {
     internal static unsafe int AllocateNodeIndex(CMarkup* markup) {
@@ -62,7 +62,7 @@ internal partial class Module1 {
         *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
         *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
         *(int*)((nint)target + 12) = *(int*)((nint)source + 12);
-        fqo((NativeRecordEd*)((nint)target + 16), (NativeRecordEd*)((nint)source + 16));
+        fqo((CString*)((nint)target + 16), (CString*)((nint)source + 16));
         CMarkup.NodePos* result = target;
         return result;
     }
@@ -70,7 +70,7 @@ internal partial class Module1 {
 
 
     internal static unsafe CMarkup.SavedPos* CopySavedPosition(CMarkup.SavedPos* target, CMarkup.SavedPos* source) {
-        fqo((NativeRecordEd*)target, (NativeRecordEd*)source);
+        fqo((CString*)target, (CString*)source);
         *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
         *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
         CMarkup.SavedPos* result = target;
@@ -82,12 +82,12 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LoadDocument(CMarkup* markup, char* pDoc) {
         if (pDoc != null) {
-            fqo((NativeRecordEd*)markup, pDoc);
+            fqo((CString*)markup, pDoc);
         } else {
-            fqs((ATL.fs*)markup);
+            fqs((ATL.CSimpleStringT*)markup);
         }
 
-        fqs((ATL.fs*)((nint)markup + 4));
+        fqs((ATL.CSimpleStringT*)((nint)markup + 4));
         bool result = fkt(markup);
         return result;
     }
@@ -95,9 +95,9 @@ internal partial class Module1 {
 
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool LoadDocument(CMarkup* markup, NativeRecordEd* strDoc) {
-        fqo((NativeRecordEd*)markup, strDoc);
-        fqs((ATL.fs*)((nint)markup + 4));
+    internal static unsafe bool LoadDocument(CMarkup* markup, CString* strDoc) {
+        fqo((CString*)markup, strDoc);
+        fqs((ATL.CSimpleStringT*)((nint)markup + 4));
         bool result = fkt(markup);
         return result;
     }
@@ -121,7 +121,7 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LoadFile(CMarkup* markup, FilePathString szFileName) {
         bool result;
-        if (!fjq(szFileName, (NativeRecordEd*)markup, (NativeRecordEd*)((nint)markup + 4), (int*)((nint)markup + 40))) {
+        if (!fjq(szFileName, (CString*)markup, (CString*)((nint)markup + 4), (int*)((nint)markup + 40))) {
             result = false;
         } else {
             result = fkt(markup);
@@ -134,7 +134,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LoadFileDirect(CMarkup* markup, FilePathString szFileName) {
-        bool result = fjs(szFileName, (NativeRecordEd*)markup, (NativeRecordEd*)((nint)markup + 4), (int*)((nint)markup + 40));
+        bool result = fjs(szFileName, (CString*)markup, (CString*)((nint)markup + 4), (int*)((nint)markup + 40));
         return result;
     }
 
@@ -326,26 +326,26 @@ internal partial class Module1 {
 
 
 
-    internal static unsafe void ReplaceTextRange(CMarkup* markup, int nLeft, int nReplace, NativeRecordEd* strInsert) {
+    internal static unsafe void ReplaceTextRange(CMarkup* markup, int nLeft, int nReplace, CString* strInsert) {
         int insertLength;
         char* buffer;
         int allocLength, newLength;
-        int oldLength = fqq((ATL.fs*)markup);
-        insertLength = fqq((ATL.fs*)strInsert);
+        int oldLength = fqq((ATL.CSimpleStringT*)markup);
+        insertLength = fqq((ATL.CSimpleStringT*)strInsert);
         newLength = insertLength + oldLength - nReplace;
-        int capacity = *(int*)((nint)fqm((ATL.fs*)markup) - 16 + 8);
+        int capacity = *(int*)((nint)fqm((ATL.CSimpleStringT*)markup) - 16 + 8);
         allocLength = newLength;
         if (newLength > capacity) {
             allocLength = allocLength + (allocLength / 2 + 128);
         }
 
-        buffer = fqr((ATL.fs*)markup, allocLength + allocLength / 100);
+        buffer = fqr((ATL.CSimpleStringT*)markup, allocLength + allocLength / 100);
         if (insertLength != nReplace && nLeft + nReplace < oldLength) {
             memmove((void*)((nint)buffer + (nLeft + insertLength) * 2), (void*)((nint)buffer + (nLeft + nReplace) * 2), (uint)((oldLength - nLeft - nReplace) * 2));
         }
 
-        memcpy((void*)((nint)buffer + nLeft * 2), (void*)fqm((ATL.fs*)strInsert), (uint)(insertLength * 2));
-        fqp((ATL.fs*)markup, newLength);
+        memcpy((void*)((nint)buffer + nLeft * 2), (void*)fqm((ATL.CSimpleStringT*)strInsert), (uint)(insertLength * 2));
+        fqp((ATL.CSimpleStringT*)markup, newLength);
     }
 
 
@@ -533,7 +533,7 @@ internal partial class Module1 {
 
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool EqualsString(NativeRecordEd* str1, char* psz2) {
+    internal static unsafe bool EqualsString(CString* str1, char* psz2) {
         int equal;
         if (fqj(str1, psz2) == 0) {
             equal = 1;
@@ -798,7 +798,7 @@ internal partial class Module1 {
 
 
 
-    internal static unsafe int DesEncryptString(UTIL_DES* des, sbyte* pKey, NativeRecordAf* strSrcData, NativeRecordAf* strEncData) {
+    internal static unsafe int DesEncryptString(UTIL_DES* des, sbyte* pKey, basic_string* strSrcData, basic_string* strEncData) {
         ftd(strEncData);
         sbyte* buffer;
         int srcLength = (int)fqx(strSrcData);
@@ -825,7 +825,7 @@ internal partial class Module1 {
 
 
 
-    internal static unsafe int DesDecryptString(UTIL_DES* des, sbyte* pKey, NativeRecordAf* strSrcData, NativeRecordAf* strData) {
+    internal static unsafe int DesDecryptString(UTIL_DES* des, sbyte* pKey, basic_string* strSrcData, basic_string* strData) {
         ftd(strData);
         int srcLength = (int)fqx(strSrcData);
         sbyte* decoded, buffer;

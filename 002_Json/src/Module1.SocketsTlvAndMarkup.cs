@@ -59,147 +59,147 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe uint ListSize(std.yc* d)
+    internal static unsafe uint ListSize(std.SockPackList* d)
     {
         return *(uint*)((byte*)d + 24);
     }
 
-    internal static unsafe void DestroyListValue(std.yk* d)
+    internal static unsafe void DestroyListValue(std.SockPackListValue* d)
     {
-        DestroyListNodes((std.yl*)d);
+        DestroyListPointers((std.SockPackListPointers*)d);
     }
 
-    internal static unsafe void DestroyListNodes(std.yl* d)
+    internal static unsafe void DestroyListPointers(std.SockPackListPointers* d)
     {
-        DestroyListPointers((std.ym*)d);
+        DestroyListNodes((std.SockPackListNodes*)d);
     }
 
-    internal static unsafe void DestroyListPointers(std.ym* d)
+    internal static unsafe void DestroyListNodes(std.SockPackListNodes* d)
     {
-        fca((std.yn*)d);
+        fca((std.SockPackListBase*)d);
     }
 
-    internal static unsafe std.yc.ye* ListBegin(std.yc* d, std.yc.ye* where)
+    internal static unsafe std.SockPackList.iterator* ListBegin(std.SockPackList* d, std.SockPackList.iterator* where)
     {
         // The list keeps a sentinel node at +20. Its next pointer is the first element, and the
         // sentinel itself is the end position.
-        std.ym._Node* head = *(std.ym._Node**)((byte*)d + 20);
+        std.SockPackListNodes._Node* head = *(std.SockPackListNodes._Node**)((byte*)d + 20);
         InitIterator(where, *NextNodeRef(head), d);
         return where;
     }
 
-    internal static unsafe std.yc.yd* ListBegin(std.yc* d, std.yc.yd* where)
+    internal static unsafe std.SockPackList.const_iterator* ListBegin(std.SockPackList* d, std.SockPackList.const_iterator* where)
     {
-        std.ym._Node* head = *(std.ym._Node**)((byte*)d + 20);
+        std.SockPackListNodes._Node* head = *(std.SockPackListNodes._Node**)((byte*)d + 20);
         InitConstIterator(where, *NextNodeRef(head), d);
         return where;
     }
 
-    internal static unsafe std.yc.ye* ListEnd(std.yc* d, std.yc.ye* where)
+    internal static unsafe std.SockPackList.iterator* ListEnd(std.SockPackList* d, std.SockPackList.iterator* where)
     {
-        InitIterator(where, *(std.ym._Node**)((byte*)d + 20), d);
+        InitIterator(where, *(std.SockPackListNodes._Node**)((byte*)d + 20), d);
         return where;
     }
 
-    internal static unsafe std.yc.yd* ListEnd(std.yc* d, std.yc.yd* where)
+    internal static unsafe std.SockPackList.const_iterator* ListEnd(std.SockPackList* d, std.SockPackList.const_iterator* where)
     {
-        InitConstIterator(where, *(std.ym._Node**)((byte*)d + 20), d);
+        InitConstIterator(where, *(std.SockPackListNodes._Node**)((byte*)d + 20), d);
         return where;
     }
 
-    internal static unsafe void ListTidy(std.yc* d)
+    internal static unsafe void ListTidy(std.SockPackList* d)
     {
         ListClear(d);
         // Runs after ListClear, so only the sentinel is left to free. The head is nulled so that
         // nothing can reach the freed node.
-        std.ym._Node* head = *(std.ym._Node**)((byte*)d + 20);
-        DestroyNodeRef((std.yp*)((byte*)d + 12), NextNodeRef(head));
-        DestroyNodeRef((std.yp*)((byte*)d + 12), PrevNodeRef(head));
-        FreeNode((std.yo*)((byte*)d + 8), head, 1u);
-        *(std.ym._Node**)((byte*)d + 20) = null;
+        std.SockPackListNodes._Node* head = *(std.SockPackListNodes._Node**)((byte*)d + 20);
+        DestroyNodeRef((std.SockPackNodePtrAllocator*)((byte*)d + 12), NextNodeRef(head));
+        DestroyNodeRef((std.SockPackNodePtrAllocator*)((byte*)d + 12), PrevNodeRef(head));
+        FreeNode((std.SockPackNodeAllocator*)((byte*)d + 8), head, 1u);
+        *(std.SockPackListNodes._Node**)((byte*)d + 20) = null;
     }
 
-    internal static unsafe std.NativeRecordYf* CreatePackAllocator(std.NativeRecordYf* d)
+    internal static unsafe std.SockPackAllocator* CreatePackAllocator(std.SockPackAllocator* d)
     {
         return d;
     }
 
     [SpecialName]
-    internal static unsafe std.NativeRecordYf* CreatePackAllocator(std.NativeRecordYf* d, std.NativeRecordYf* other)
+    internal static unsafe std.SockPackAllocator* CreatePackAllocator(std.SockPackAllocator* d, std.SockPackAllocator* other)
     {
         return d;
     }
 
-    internal static unsafe SOCK_PACK* DereferenceIterator(std.yc.ye* d)
+    internal static unsafe SOCK_PACK* DereferenceIterator(std.SockPackList.iterator* d)
     {
-        return DereferenceConstIterator((std.yc.yd*)d);
+        return DereferenceConstIterator((std.SockPackList.const_iterator*)d);
     }
 
-    internal static unsafe std.ym._Node** NextNodeRef(std.ym._Node* _Pnode)
+    internal static unsafe std.SockPackListNodes._Node** NextNodeRef(std.SockPackListNodes._Node* _Pnode)
     {
-        return (std.ym._Node**)_Pnode;
+        return (std.SockPackListNodes._Node**)_Pnode;
     }
 
-    internal static unsafe std.ym._Node** PrevNodeRef(std.ym._Node* _Pnode)
+    internal static unsafe std.SockPackListNodes._Node** PrevNodeRef(std.SockPackListNodes._Node* _Pnode)
     {
-        return (std.ym._Node**)((byte*)_Pnode + 4);
+        return (std.SockPackListNodes._Node**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe void ListClear(std.yc* d)
+    internal static unsafe void ListClear(std.SockPackList* d)
     {
-        std.ym._Node* head = *(std.ym._Node**)((byte*)d + 20);
+        std.SockPackListNodes._Node* head = *(std.SockPackListNodes._Node**)((byte*)d + 20);
         // All nodes are detached first by pointing the sentinel at itself and zeroing the size;
         // the old chain is then walked until it comes back round to the sentinel.
-        std.ym._Node* _Pnode = *NextNodeRef(head);
+        std.SockPackListNodes._Node* _Pnode = *NextNodeRef(head);
         *NextNodeRef(head) = head;
         *PrevNodeRef(head) = head;
         *(uint*)((byte*)d + 24) = 0;
-        while (_Pnode != *(std.ym._Node**)((byte*)d + 20))
+        while (_Pnode != *(std.SockPackListNodes._Node**)((byte*)d + 20))
         {
             // The next pointer is read before the node is freed, because it cannot be read
             // afterwards.
-            std.ym._Node* _Pnext = *NextNodeRef(_Pnode);
-            DestroyNode((std.yo*)((byte*)d + 8), _Pnode);
-            FreeNode((std.yo*)((byte*)d + 8), _Pnode, 1u);
+            std.SockPackListNodes._Node* _Pnext = *NextNodeRef(_Pnode);
+            DestroyNode((std.SockPackNodeAllocator*)((byte*)d + 8), _Pnode);
+            FreeNode((std.SockPackNodeAllocator*)((byte*)d + 8), _Pnode, 1u);
             _Pnode = _Pnext;
         }
     }
 
-    internal static unsafe void FreeNode(std.yo* d, std.ym._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void FreeNode(std.SockPackNodeAllocator* d, std.SockPackListNodes._Node* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.ym._Node* AllocateNode(std.yo* d, uint _Count)
+    internal static unsafe std.SockPackListNodes._Node* AllocateNode(std.SockPackNodeAllocator* d, uint _Count)
     {
         return fdd(_Count, null);
     }
 
-    internal static unsafe void DestroyNode(std.yo* d, std.ym._Node* _Ptr)
+    internal static unsafe void DestroyNode(std.SockPackNodeAllocator* d, std.SockPackListNodes._Node* _Ptr)
     {
         DestroyNodeObject(_Ptr);
     }
 
-    internal static unsafe void ConstructNodeRef(std.yp* d, std.ym._Node** _Ptr, std.ym._Node** _Val)
+    internal static unsafe void ConstructNodeRef(std.SockPackNodePtrAllocator* d, std.SockPackListNodes._Node** _Ptr, std.SockPackListNodes._Node** _Val)
     {
         ConstructNodePointer(_Ptr, _Val);
     }
 
-    internal static unsafe void DestroyNodeRef(std.yp* d, std.ym._Node** _Ptr)
+    internal static unsafe void DestroyNodeRef(std.SockPackNodePtrAllocator* d, std.SockPackListNodes._Node** _Ptr)
     {
         DestroyNodePointer(_Ptr);
     }
 
-    internal static unsafe std.yc.ye* InitIterator(std.yc.ye* d, std.ym._Node* _Pnode, std.yc* _Plist)
+    internal static unsafe std.SockPackList.iterator* InitIterator(std.SockPackList.iterator* d, std.SockPackListNodes._Node* _Pnode, std.SockPackList* _Plist)
     {
-        InitConstIterator((std.yc.yd*)d, _Pnode, _Plist);
+        InitConstIterator((std.SockPackList.const_iterator*)d, _Pnode, _Plist);
         return d;
     }
 
-    internal static unsafe std.yc.yd* InitConstIterator(std.yc.yd* d, std.ym._Node* _Pnode, std.yc* _Plist)
+    internal static unsafe std.SockPackList.const_iterator* InitConstIterator(std.SockPackList.const_iterator* d, std.SockPackListNodes._Node* _Pnode, std.SockPackList* _Plist)
     {
-        InitListIteratorBase((std.yq*)d);
-        *(std.ym._Node**)((byte*)d + 4) = _Pnode;
+        InitListIteratorBase((std.SockPackListIteratorBase*)d);
+        *(std.SockPackListNodes._Node**)((byte*)d + 4) = _Pnode;
         if (_Plist == null)
         {
             _invalid_parameter_noinfo();
@@ -208,63 +208,63 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe SOCK_PACK* DereferenceConstIterator(std.yc.yd* d)
+    internal static unsafe SOCK_PACK* DereferenceConstIterator(std.SockPackList.const_iterator* d)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d))
         {
             _invalid_parameter_noinfo();
         }
-        std.ym._Node* node = *(std.ym._Node**)((byte*)d + 4);
+        std.SockPackListNodes._Node* node = *(std.SockPackListNodes._Node**)((byte*)d + 4);
         // The end iterator points at the sentinel, which holds no value, so dereferencing it is
         // reported as an invalid parameter.
-        if (node == *(std.ym._Node**)((byte*)dfv((std._Iterator_base_aux*)d) + 20))
+        if (node == *(std.SockPackListNodes._Node**)((byte*)dfv((std._Iterator_base_aux*)d) + 20))
         {
             _invalid_parameter_noinfo();
         }
         return NodeValue(node);
     }
 
-    internal static unsafe std.ym._Node* GetIteratorNode(std.yc.yd* d)
+    internal static unsafe std.SockPackListNodes._Node* GetIteratorNode(std.SockPackList.const_iterator* d)
     {
-        return *(std.ym._Node**)((byte*)d + 4);
+        return *(std.SockPackListNodes._Node**)((byte*)d + 4);
     }
 
-    internal static unsafe std.yq* InitListIteratorBase(std.yq* d)
+    internal static unsafe std.SockPackListIteratorBase* InitListIteratorBase(std.SockPackListIteratorBase* d)
     {
-        InitIteratorBase((std.yr*)d);
+        InitIteratorBase((std.SockPackListIteratorBaseAux*)d);
         return d;
     }
 
-    internal static unsafe std.yr* InitIteratorBase(std.yr* d)
+    internal static unsafe std.SockPackListIteratorBaseAux* InitIteratorBase(std.SockPackListIteratorBaseAux* d)
     {
         ResetIterator((std._Iterator_base_aux*)d);
         return d;
     }
 
-    internal static unsafe SOCK_PACK* NodeValue(std.ym._Node* _Pnode)
+    internal static unsafe SOCK_PACK* NodeValue(std.SockPackListNodes._Node* _Pnode)
     {
         // Node layout: next pointer at 0, previous pointer at 4, value at 8.
         return (SOCK_PACK*)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe uint ListMaxSize(std.yc* d)
+    internal static unsafe uint ListMaxSize(std.SockPackList* d)
     {
-        return PackAllocatorMaxSize((std.NativeRecordYf*)((byte*)d + 16));
+        return PackAllocatorMaxSize((std.SockPackAllocator*)((byte*)d + 16));
     }
 
-    internal static unsafe void ConstructPack(std.NativeRecordYf* d, SOCK_PACK* _Ptr, SOCK_PACK* _Val)
+    internal static unsafe void ConstructPack(std.SockPackAllocator* d, SOCK_PACK* _Ptr, SOCK_PACK* _Val)
     {
         fdi(_Ptr, _Val);
     }
 
-    internal static unsafe std.yc.yd* IncrementConstIterator(std.yc.yd* d)
+    internal static unsafe std.SockPackList.const_iterator* IncrementConstIterator(std.SockPackList.const_iterator* d)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d))
         {
             _invalid_parameter_noinfo();
         }
-        std.ym._Node** node = (std.ym._Node**)((byte*)d + 4);
-        if (*node == *(std.ym._Node**)((byte*)dfv((std._Iterator_base_aux*)d) + 20))
+        std.SockPackListNodes._Node** node = (std.SockPackListNodes._Node**)((byte*)d + 4);
+        if (*node == *(std.SockPackListNodes._Node**)((byte*)dfv((std._Iterator_base_aux*)d) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -272,61 +272,61 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe uint PackAllocatorMaxSize(std.NativeRecordYf* d)
+    internal static unsafe uint PackAllocatorMaxSize(std.SockPackAllocator* d)
     {
         // Equals uint.MaxValue / 12; the fallback to 1 is never taken.
         uint count = 357913941u;
         return 0u < count ? count : 1u;
     }
 
-    internal static unsafe std.yp* InitNodeRefAllocator(std.yp* d, std.NativeRecordYf* other)
+    internal static unsafe std.SockPackNodePtrAllocator* InitNodeRefAllocator(std.SockPackNodePtrAllocator* d, std.SockPackAllocator* other)
     {
         return d;
     }
 
-    internal static unsafe void DestroyNodeObject(std.ym._Node* _Ptr)
+    internal static unsafe void DestroyNodeObject(std.SockPackListNodes._Node* _Ptr)
     {
     }
 
-    internal static unsafe void ConstructNodePointer(std.ym._Node** _Ptr, std.ym._Node** _Val)
+    internal static unsafe void ConstructNodePointer(std.SockPackListNodes._Node** _Ptr, std.SockPackListNodes._Node** _Val)
     {
-        std.ym._Node** place = (std.ym._Node**)PlacementNew(4u, (void*)_Ptr);
+        std.SockPackListNodes._Node** place = (std.SockPackListNodes._Node**)PlacementNew(4u, (void*)_Ptr);
         if (place != null)
         {
             *place = *_Val;
         }
     }
 
-    internal static unsafe void DestroyNodePointer(std.ym._Node** _Ptr)
+    internal static unsafe void DestroyNodePointer(std.SockPackListNodes._Node** _Ptr)
     {
     }
 
-    internal static unsafe std.yo* InitNodeAllocator(std.yo* d, std.NativeRecordYf* other)
-    {
-        return d;
-    }
-
-    internal static unsafe std.StorageAccessor* InitStorageAccessor(std.StorageAccessor* d, std.NativeRecordYf* other)
+    internal static unsafe std.SockPackNodeAllocator* InitNodeAllocator(std.SockPackNodeAllocator* d, std.SockPackAllocator* other)
     {
         return d;
     }
 
-    internal static unsafe std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* d, std.yc.yd* __unnamed002)
+    internal static unsafe std.StorageAccessor* InitStorageAccessor(std.StorageAccessor* d, std.SockPackAllocator* other)
     {
         return d;
     }
 
-    internal static unsafe std.yc.yd* DecrementConstIterator(std.yc.yd* d)
+    internal static unsafe std.bidirectional_iterator_tag* GetIteratorCategory(std.bidirectional_iterator_tag* d, std.SockPackList.const_iterator* __unnamed002)
+    {
+        return d;
+    }
+
+    internal static unsafe std.SockPackList.const_iterator* DecrementConstIterator(std.SockPackList.const_iterator* d)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d))
         {
             _invalid_parameter_noinfo();
         }
-        std.ym._Node** node = (std.ym._Node**)((byte*)d + 4);
+        std.SockPackListNodes._Node** node = (std.SockPackListNodes._Node**)((byte*)d + 4);
         *node = *PrevNodeRef(*node);
         // The step back happens before the check, so stepping back from the first element lands on
         // the sentinel and is reported.
-        if (*node == *(std.ym._Node**)((byte*)dfv((std._Iterator_base_aux*)d) + 20))
+        if (*node == *(std.SockPackListNodes._Node**)((byte*)dfv((std._Iterator_base_aux*)d) + 20))
         {
             _invalid_parameter_noinfo();
         }
@@ -334,13 +334,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorsDiffer(std.yc.yd* d, std.yc.yd* _Right)
+    internal static unsafe bool ConstIteratorsDiffer(std.SockPackList.const_iterator* d, std.SockPackList.const_iterator* _Right)
     {
         return !ConstIteratorsEqual(d, _Right);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ConstIteratorsEqual(std.yc.yd* d, std.yc.yd* _Right)
+    internal static unsafe bool ConstIteratorsEqual(std.SockPackList.const_iterator* d, std.SockPackList.const_iterator* _Right)
     {
         // Both iterators must belong to the same list; comparing iterators from different lists is
         // reported before the node pointers are compared.
@@ -348,10 +348,10 @@ internal partial class Module1
         {
             _invalid_parameter_noinfo();
         }
-        return *(std.ym._Node**)((byte*)d + 4) == *(std.ym._Node**)((byte*)_Right + 4);
+        return *(std.SockPackListNodes._Node**)((byte*)d + 4) == *(std.SockPackListNodes._Node**)((byte*)_Right + 4);
     }
 
-    internal static unsafe void FreeParamData(CTaxServiceHandle* d, std.yt* vecParams)
+    internal static unsafe void FreeParamData(CTaxServiceHandle* d, std.TlvVector* vecParams)
     {
         for (uint i = 0; i < TlvCount(vecParams); i++)
         {
@@ -365,7 +365,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint TlvCount(std.yt* d)
+    internal static unsafe uint TlvCount(std.TlvVector* d)
     {
         byte* first = *(byte**)((byte*)d + 12);
         byte* last = *(byte**)((byte*)d + 16);
@@ -374,12 +374,12 @@ internal partial class Module1
         return (uint)((last - first) >> 3);
     }
 
-    internal static unsafe void DestroyTlvVectorWrapper(std.yx* d)
+    internal static unsafe void DestroyTlvVectorWrapper(std.TlvVectorValue* d)
     {
-        fen((std.yz*)d);
+        fen((std.TlvVectorBase*)d);
     }
 
-    internal static unsafe uint TlvCapacity(std.yt* d)
+    internal static unsafe uint TlvCapacity(std.TlvVector* d)
     {
         byte* first = *(byte**)((byte*)d + 12);
         // A vector that never allocated has a null first and reports capacity 0.
@@ -391,20 +391,20 @@ internal partial class Module1
         return (uint)((end - first) >> 3);
     }
 
-    internal static unsafe std.yy* TlvBegin(std.yt* d, std.yy* _Ret)
+    internal static unsafe std.TlvIterator* TlvBegin(std.TlvVector* d, std.TlvIterator* _Ret)
     {
         InitTlvIterator(_Ret, *(tag_TLV**)((byte*)d + 12), (std._Container_base_aux*)d);
         return _Ret;
     }
 
-    internal static unsafe std.yy* TlvEnd(std.yt* d, std.yy* _Ret)
+    internal static unsafe std.TlvIterator* TlvEnd(std.TlvVector* d, std.TlvIterator* _Ret)
     {
         InitTlvIterator(_Ret, *(tag_TLV**)((byte*)d + 16), (std._Container_base_aux*)d);
         return _Ret;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ReserveTlvStorage(std.yt* d, uint _Capacity)
+    internal static unsafe bool ReserveTlvStorage(std.TlvVector* d, uint _Capacity)
     {
         *(tag_TLV**)((byte*)d + 12) = null;
         *(tag_TLV**)((byte*)d + 16) = null;
@@ -421,7 +421,7 @@ internal partial class Module1
         }
         else
         {
-            tag_TLV* first = AllocateTlv((std.NativeRecordYu*)((byte*)d + 8), _Capacity);
+            tag_TLV* first = AllocateTlv((std.TlvAllocator*)((byte*)d + 8), _Capacity);
             *(tag_TLV**)((byte*)d + 12) = first;
             *(tag_TLV**)((byte*)d + 16) = first;
             *(tag_TLV**)((byte*)d + 20) = (tag_TLV*)((byte*)first + (int)_Capacity * 8);
@@ -429,7 +429,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void ReleaseTlvStorage(std.yt* d)
+    internal static unsafe void ReleaseTlvStorage(std.TlvVector* d)
     {
         tag_TLV* first = *(tag_TLV**)((byte*)d + 12);
         if (first != null)
@@ -438,68 +438,68 @@ internal partial class Module1
             // capacity, not the element count.
             DestroyTlvRange(d, first, *(tag_TLV**)((byte*)d + 16));
             byte* end = *(byte**)((byte*)d + 20);
-            DeallocateTlv((std.NativeRecordYu*)((byte*)d + 8), first, (uint)((end - (byte*)first) >> 3));
+            DeallocateTlv((std.TlvAllocator*)((byte*)d + 8), first, (uint)((end - (byte*)first) >> 3));
         }
         *(tag_TLV**)((byte*)d + 12) = null;
         *(tag_TLV**)((byte*)d + 16) = null;
         *(tag_TLV**)((byte*)d + 20) = null;
     }
 
-    internal static unsafe tag_TLV* FillTlvRange(std.yt* d, tag_TLV* _Ptr, uint _Count, tag_TLV* _Val)
+    internal static unsafe tag_TLV* FillTlvRange(std.TlvVector* d, tag_TLV* _Ptr, uint _Count, tag_TLV* _Val)
     {
-        ffl(_Ptr, _Count, _Val, (std.NativeRecordYu*)((byte*)d + 8));
+        ffl(_Ptr, _Count, _Val, (std.TlvAllocator*)((byte*)d + 8));
         return (tag_TLV*)((byte*)_Ptr + (int)(_Count * 8u));
     }
 
-    internal static unsafe std.NativeRecordYu* CreateTlvAllocator(std.NativeRecordYu* d)
+    internal static unsafe std.TlvAllocator* CreateTlvAllocator(std.TlvAllocator* d)
     {
         return d;
     }
 
     [SpecialName]
-    internal static unsafe std.NativeRecordYu* CreateTlvAllocator(std.NativeRecordYu* d, std.NativeRecordYu* other)
+    internal static unsafe std.TlvAllocator* CreateTlvAllocator(std.TlvAllocator* d, std.TlvAllocator* other)
     {
         return d;
     }
 
-    internal static unsafe tag_TLV* DereferenceTlvIterator(std.yy* d)
+    internal static unsafe tag_TLV* DereferenceTlvIterator(std.TlvIterator* d)
     {
-        return DereferenceTlvConstIterator((std.ys*)d);
+        return DereferenceTlvConstIterator((std.TlvConstIterator*)d);
     }
 
-    internal static unsafe uint TlvMaxSize(std.yt* d)
+    internal static unsafe uint TlvMaxSize(std.TlvVector* d)
     {
-        return TlvAllocatorMaxSize((std.NativeRecordYu*)((byte*)d + 8));
+        return TlvAllocatorMaxSize((std.TlvAllocator*)((byte*)d + 8));
     }
 
-    internal static unsafe void DestroyTlvRange(std.yt* d, tag_TLV* _First, tag_TLV* _Last)
+    internal static unsafe void DestroyTlvRange(std.TlvVector* d, tag_TLV* _First, tag_TLV* _Last)
     {
-        ffm(_First, _Last, (std.NativeRecordYu*)((byte*)d + 8));
+        ffm(_First, _Last, (std.TlvAllocator*)((byte*)d + 8));
     }
 
-    internal static unsafe void DeallocateTlv(std.NativeRecordYu* d, tag_TLV* _Ptr, uint __unnamed001)
+    internal static unsafe void DeallocateTlv(std.TlvAllocator* d, tag_TLV* _Ptr, uint __unnamed001)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe tag_TLV* AllocateTlv(std.NativeRecordYu* d, uint _Count)
+    internal static unsafe tag_TLV* AllocateTlv(std.TlvAllocator* d, uint _Count)
     {
         return ffr(_Count, null);
     }
 
-    internal static unsafe std.yy* InitTlvIterator(std.yy* d, tag_TLV* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.TlvIterator* InitTlvIterator(std.TlvIterator* d, tag_TLV* _Ptr, std._Container_base_aux* _Pvector)
     {
-        InitTlvConstIterator((std.ys*)d, _Ptr, _Pvector);
+        InitTlvConstIterator((std.TlvConstIterator*)d, _Ptr, _Pvector);
         return d;
     }
 
-    internal static unsafe std.yy* AdvanceTlvIterator(std.yy* d, int _Off)
+    internal static unsafe std.TlvIterator* AdvanceTlvIterator(std.TlvIterator* d, int _Off)
     {
-        AdvanceTlvConstIterator((std.ys*)d, _Off);
+        AdvanceTlvConstIterator((std.TlvConstIterator*)d, _Off);
         return d;
     }
 
-    internal static unsafe tag_TLV* DereferenceTlvConstIterator(std.ys* d)
+    internal static unsafe tag_TLV* DereferenceTlvConstIterator(std.TlvConstIterator* d)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d))
         {
@@ -514,7 +514,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe int TlvIteratorDistance(std.ys* d, std.ys* _Right)
+    internal static unsafe int TlvIteratorDistance(std.TlvConstIterator* d, std.TlvConstIterator* _Right)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d) || !IteratorsEqual((std._Iterator_base_aux*)d, (std._Iterator_base_aux*)_Right))
         {
@@ -526,12 +526,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TlvIteratorsDiffer(std.ys* d, std.ys* _Right)
+    internal static unsafe bool TlvIteratorsDiffer(std.TlvConstIterator* d, std.TlvConstIterator* _Right)
     {
         return !TlvIteratorsEqual(d, _Right);
     }
 
-    internal static unsafe uint TlvAllocatorMaxSize(std.NativeRecordYu* d)
+    internal static unsafe uint TlvAllocatorMaxSize(std.TlvAllocator* d)
     {
         // Equals uint.MaxValue / 8, matching the 8-byte element stride. The branch to 1 is never
         // taken because the constant is nonzero.
@@ -539,9 +539,9 @@ internal partial class Module1
         return 0u < count ? count : 1u;
     }
 
-    internal static unsafe std.ys* InitTlvConstIterator(std.ys* d, tag_TLV* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.TlvConstIterator* InitTlvConstIterator(std.TlvConstIterator* d, tag_TLV* _Ptr, std._Container_base_aux* _Pvector)
     {
-        InitTlvIteratorBase((std.za*)d);
+        InitTlvIteratorBase((std.TlvIteratorBase*)d);
         // The pointer must lie in [first, last]; last itself is allowed so that an end iterator
         // can be built.
         if (_Pvector == null || *(tag_TLV**)((byte*)_Pvector + 12) > _Ptr || !(_Ptr <= *(tag_TLV**)((byte*)_Pvector + 16)))
@@ -553,7 +553,7 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe std.ys* AdvanceTlvConstIterator(std.ys* d, int _Off)
+    internal static unsafe std.TlvConstIterator* AdvanceTlvConstIterator(std.TlvConstIterator* d, int _Off)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d))
         {
@@ -572,7 +572,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TlvIteratorsEqual(std.ys* d, std.ys* _Right)
+    internal static unsafe bool TlvIteratorsEqual(std.TlvConstIterator* d, std.TlvConstIterator* _Right)
     {
         if (!IsIteratorValid((std._Iterator_base_aux*)d) || !IteratorsEqual((std._Iterator_base_aux*)d, (std._Iterator_base_aux*)_Right))
         {
@@ -581,24 +581,24 @@ internal partial class Module1
         return *(tag_TLV**)((byte*)d + 4) == *(tag_TLV**)((byte*)_Right + 4);
     }
 
-    internal static unsafe std.za* InitTlvIteratorBase(std.za* d)
+    internal static unsafe std.TlvIteratorBase* InitTlvIteratorBase(std.TlvIteratorBase* d)
     {
-        InitTlvIteratorBaseAux((std.zb*)d);
+        InitTlvIteratorBaseAux((std.TlvIteratorBaseAux*)d);
         return d;
     }
 
-    internal static unsafe std.zb* InitTlvIteratorBaseAux(std.zb* d)
+    internal static unsafe std.TlvIteratorBaseAux* InitTlvIteratorBaseAux(std.TlvIteratorBaseAux* d)
     {
         ResetIterator((std._Iterator_base_aux*)d);
         return d;
     }
 
-    internal static unsafe tag_TLV* CopyTlvRange(std.yt* d, tag_TLV* _First, tag_TLV* _Last, tag_TLV* _Ptr)
+    internal static unsafe tag_TLV* CopyTlvRange(std.TlvVector* d, tag_TLV* _First, tag_TLV* _Last, tag_TLV* _Ptr)
     {
-        return ffx(_First, _Last, _Ptr, (std.NativeRecordYu*)((byte*)d + 8));
+        return ffx(_First, _Last, _Ptr, (std.TlvAllocator*)((byte*)d + 8));
     }
 
-    internal static unsafe std.StorageAccessor* InitStorageAccessor(std.StorageAccessor* d, std.NativeRecordYu* other)
+    internal static unsafe std.StorageAccessor* InitStorageAccessor(std.StorageAccessor* d, std.TlvAllocator* other)
     {
         return d;
     }
@@ -619,7 +619,7 @@ internal partial class Module1
         return new std._Nonscalar_ptr_iterator_tag();
     }
 
-    internal static unsafe void DestroyTlvElements(tag_TLV* _First, tag_TLV* _Last, std.NativeRecordYu* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyTlvElements(tag_TLV* _First, tag_TLV* _Last, std.TlvAllocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         for (; _First != _Last; _First = (tag_TLV*)((byte*)_First + 8))
         {
@@ -632,12 +632,12 @@ internal partial class Module1
         return new std._Undefined_move_tag();
     }
 
-    internal static unsafe void ConstructTlv(std.NativeRecordYu* d, tag_TLV* _Ptr, tag_TLV* _Val)
+    internal static unsafe void ConstructTlv(std.TlvAllocator* d, tag_TLV* _Ptr, tag_TLV* _Val)
     {
         fgg(_Ptr, _Val);
     }
 
-    internal static unsafe void DestroyTlv(std.NativeRecordYu* d, tag_TLV* _Ptr)
+    internal static unsafe void DestroyTlv(std.TlvAllocator* d, tag_TLV* _Ptr)
     {
         DestroyTlvObject(_Ptr);
     }
@@ -647,7 +647,7 @@ internal partial class Module1
         return *_It;
     }
 
-    internal static unsafe tag_TLV* UninitializedMoveTlv(tag_TLV* _First, tag_TLV* _Last, tag_TLV* _Dest, std.NativeRecordYu* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
+    internal static unsafe tag_TLV* UninitializedMoveTlv(tag_TLV* _First, tag_TLV* _Last, tag_TLV* _Dest, std.TlvAllocator* _Al, std._Undefined_move_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
         return fgi(_First, _Last, _Dest, _Al);
     }
@@ -683,7 +683,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int WideToMultiByte(ushort* buffer, int count, std.NativeRecordAf* strOut)
+    internal static unsafe int WideToMultiByte(ushort* buffer, int count, std.basic_string* strOut)
     {
         sbyte* pBuffer = null;
         int len = 0;
@@ -844,9 +844,9 @@ internal partial class Module1
         return d;
     }
 
-    internal static unsafe CMarkup.FilePathString* CreateFilePathString(CMarkup.FilePathString* d, NativeRecordEd* s)
+    internal static unsafe CMarkup.FilePathString* CreateFilePathString(CMarkup.FilePathString* d, CString* s)
     {
-        *(sbyte**)d = fqm((ATL.fs*)s);
+        *(sbyte**)d = fqm((ATL.CSimpleStringT*)s);
         return d;
     }
 
@@ -929,7 +929,7 @@ internal partial class Module1
 
     internal static unsafe CMarkup.NodePos* CreateNodePos(CMarkup.NodePos* d)
     {
-        fpv((NativeRecordEd*)((byte*)d + 16));
+        fpv((CString*)((byte*)d + 16));
         return d;
     }
 

@@ -6,7 +6,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::Json.PathArgument* FillPathArguments(global::std.PathArgumentVector* self, global::Json.PathArgument* _Ptr, uint _Count, global::Json.PathArgument* _Val)
 	{
-		etk(_Ptr, (uint)_Count, _Val, (global::std.NativeRecordWp*)((sbyte*)self + 8));
+		etk(_Ptr, (uint)_Count, _Val, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 		global::Json.PathArgument* result = (global::Json.PathArgument*)((sbyte*)_Ptr + _Count * 36);
 		return result;
 	}
@@ -14,13 +14,13 @@ internal partial class Module1
 	/// <summary>
 	/// These allocators hold no state. Access and assignment copy nothing and return self.
 	/// </summary>
-	internal static unsafe global::std.NativeRecordWp* GetAllocatorBase(global::std.NativeRecordWp* self)
+	internal static unsafe global::std.PathArgumentAllocator* GetAllocatorBase(global::std.PathArgumentAllocator* self)
 	{
 		return self;
 	}
 
 	[global::System.Runtime.CompilerServices.SpecialName]
-	internal static unsafe global::std.NativeRecordWp* AssignAllocatorBase(global::std.NativeRecordWp* self, global::std.NativeRecordWp* other)
+	internal static unsafe global::std.PathArgumentAllocator* AssignAllocatorBase(global::std.PathArgumentAllocator* self, global::std.PathArgumentAllocator* other)
 	{
 		return self;
 	}
@@ -78,10 +78,10 @@ internal partial class Module1
 		return value;
 	}
 
-	internal static unsafe global::std.NativeRecordWt* AdoptNodeAllocator(global::std.OrderedMap* self, global::std.NativeRecordWt* result)
+	internal static unsafe global::std.OrderedMapAllocator* AdoptNodeAllocator(global::std.OrderedMap* self, global::std.OrderedMapAllocator* result)
 	{
-		GetNodeAllocator(result, (global::std.NativeRecordWt*)((sbyte*)self + 20));
-		global::std.NativeRecordWt* allocator = result;
+		GetNodeAllocator(result, (global::std.OrderedMapAllocator*)((sbyte*)self + 20));
+		global::std.OrderedMapAllocator* allocator = result;
 		return allocator;
 	}
 
@@ -301,13 +301,13 @@ internal partial class Module1
 		return key;
 	}
 
-	internal static unsafe global::std.NativeRecordWt* GetNodeAllocator(global::std.NativeRecordWt* self)
+	internal static unsafe global::std.OrderedMapAllocator* GetNodeAllocator(global::std.OrderedMapAllocator* self)
 	{
 		return self;
 	}
 
 	[global::System.Runtime.CompilerServices.SpecialName]
-	internal static unsafe global::std.NativeRecordWt* GetNodeAllocator(global::std.NativeRecordWt* self, global::std.NativeRecordWt* other)
+	internal static unsafe global::std.OrderedMapAllocator* GetNodeAllocator(global::std.OrderedMapAllocator* self, global::std.OrderedMapAllocator* other)
 	{
 		return self;
 	}
@@ -465,35 +465,35 @@ internal partial class Module1
 
 	internal static unsafe global::std.RecordIterator* BeginIterator(global::std.RecordVector* self, global::std.RecordIterator* result)
 	{
-		MakeRecordIterator(result, *(global::std.NativeRecordAf**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
+		MakeRecordIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
 		global::std.RecordIterator* iterator = result;
 		return iterator;
 	}
 
 	internal static unsafe global::std.RecordConstIterator* BeginIterator(global::std.RecordVector* self, global::std.RecordConstIterator* result)
 	{
-		MakeRecordConstIterator(result, *(global::std.NativeRecordAf**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
+		MakeRecordConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
 		global::std.RecordConstIterator* iterator = result;
 		return iterator;
 	}
 
 	internal static unsafe global::std.RecordIterator* EndIterator(global::std.RecordVector* self, global::std.RecordIterator* result)
 	{
-		MakeRecordIterator(result, *(global::std.NativeRecordAf**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
+		MakeRecordIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
 		global::std.RecordIterator* iterator = result;
 		return iterator;
 	}
 
 	internal static unsafe global::std.RecordConstIterator* EndIterator(global::std.RecordVector* self, global::std.RecordConstIterator* result)
 	{
-		MakeRecordConstIterator(result, *(global::std.NativeRecordAf**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
+		MakeRecordConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
 		global::std.RecordConstIterator* iterator = result;
 		return iterator;
 	}
 
 	internal static unsafe uint GetCapacity(global::std.RecordVector* self)
 	{
-		uint capacity = GetMaxSize((global::std.NativeRecordLf*)((sbyte*)self + 8));
+		uint capacity = GetMaxSize((global::std.StringAllocator*)((sbyte*)self + 8));
 		return capacity;
 	}
 
@@ -504,9 +504,9 @@ internal partial class Module1
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool ReserveRecords(global::std.RecordVector* self, uint _Capacity)
 	{
-		*(global::std.NativeRecordAf**)((sbyte*)self + 12) = null;
-		*(global::std.NativeRecordAf**)((sbyte*)self + 16) = null;
-		*(global::std.NativeRecordAf**)((sbyte*)self + 20) = null;
+		*(global::std.basic_string**)((sbyte*)self + 12) = null;
+		*(global::std.basic_string**)((sbyte*)self + 16) = null;
+		*(global::std.basic_string**)((sbyte*)self + 20) = null;
 		bool reserved;
 		if (_Capacity == 0)
 		{
@@ -520,9 +520,9 @@ internal partial class Module1
 			}
 			else
 			{
-				*(global::std.NativeRecordAf**)((sbyte*)self + 12) = AllocateStringBuffer((global::std.NativeRecordLf*)((sbyte*)self + 8), _Capacity);
-				*(global::std.NativeRecordAf**)((sbyte*)self + 16) = *(global::std.NativeRecordAf**)((sbyte*)self + 12);
-				*(global::std.NativeRecordAf**)((sbyte*)self + 20) = (global::std.NativeRecordAf*)((sbyte*)*(global::std.NativeRecordAf**)((sbyte*)self + 12) + (int)_Capacity * 28);
+				*(global::std.basic_string**)((sbyte*)self + 12) = AllocateStringBuffer((global::std.StringAllocator*)((sbyte*)self + 8), _Capacity);
+				*(global::std.basic_string**)((sbyte*)self + 16) = *(global::std.basic_string**)((sbyte*)self + 12);
+				*(global::std.basic_string**)((sbyte*)self + 20) = (global::std.basic_string*)((sbyte*)*(global::std.basic_string**)((sbyte*)self + 12) + (int)_Capacity * 28);
 			}
 
 			reserved = true;
@@ -534,10 +534,10 @@ internal partial class Module1
 	/// <summary>
 	/// Records are 28 bytes apart, so filling 2 records starting at p returns p + 56.
 	/// </summary>
-	internal static unsafe global::std.NativeRecordAf* UninitFillRecords(global::std.RecordVector* self, global::std.NativeRecordAf* _Ptr, uint _Count, global::std.NativeRecordAf* _Val)
+	internal static unsafe global::std.basic_string* UninitFillRecords(global::std.RecordVector* self, global::std.basic_string* _Ptr, uint _Count, global::std.basic_string* _Val)
 	{
-		etm(_Ptr, (uint)_Count, _Val, (global::std.NativeRecordLf*)((sbyte*)self + 8));
-		global::std.NativeRecordAf* result = (global::std.NativeRecordAf*)((sbyte*)_Ptr + _Count * 28);
+		etm(_Ptr, (uint)_Count, _Val, (global::std.StringAllocator*)((sbyte*)self + 8));
+		global::std.basic_string* result = (global::std.basic_string*)((sbyte*)_Ptr + _Count * 28);
 		return result;
 	}
 
@@ -652,21 +652,21 @@ internal partial class Module1
 
 	internal static unsafe uint GetPathMaxSize(global::std.PathArgumentList* self)
 	{
-		uint maxSize = GetPathAllocMax((global::std.NativeRecordWl*)((sbyte*)self + 8));
+		uint maxSize = GetPathAllocMax((global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 		return maxSize;
 	}
 
 	internal static unsafe void DestroyPathRange(global::std.PathArgumentList* self, global::Json.PathArgument** _First, global::Json.PathArgument** _Last)
 	{
-		etn(_First, _Last, (global::std.NativeRecordWl*)((sbyte*)self + 8));
+		etn(_First, _Last, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 	}
 
-	internal static unsafe void FreePathArray(global::std.NativeRecordWl* self, global::Json.PathArgument** _Ptr, uint count)
+	internal static unsafe void FreePathArray(global::std.PathArgumentPtrAllocator* self, global::Json.PathArgument** _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe global::Json.PathArgument** AllocatePathArray(global::std.NativeRecordWl* self, uint _Count)
+	internal static unsafe global::Json.PathArgument** AllocatePathArray(global::std.PathArgumentPtrAllocator* self, uint _Count)
 	{
 		global::Json.PathArgument** block = ets(_Count, 0);
 		return block;
@@ -681,21 +681,21 @@ internal partial class Module1
 
 	internal static unsafe uint GetPathVectorMax(global::std.PathArgumentVector* self)
 	{
-		uint maxSize = GetPathNodeMax((global::std.NativeRecordWp*)((sbyte*)self + 8));
+		uint maxSize = GetPathNodeMax((global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 		return maxSize;
 	}
 
 	internal static unsafe void DestroyPathVectorRange(global::std.PathArgumentVector* self, global::Json.PathArgument* _First, global::Json.PathArgument* _Last)
 	{
-		ett(_First, _Last, (global::std.NativeRecordWp*)((sbyte*)self + 8));
+		ett(_First, _Last, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 	}
 
-	internal static unsafe void FreePathNodes(global::std.NativeRecordWp* self, global::Json.PathArgument* _Ptr, uint count)
+	internal static unsafe void FreePathNodes(global::std.PathArgumentAllocator* self, global::Json.PathArgument* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
 
-	internal static unsafe global::Json.PathArgument* AllocatePathNodes(global::std.NativeRecordWp* self, uint _Count)
+	internal static unsafe global::Json.PathArgument* AllocatePathNodes(global::std.PathArgumentAllocator* self, uint _Count)
 	{
 		global::Json.PathArgument* block = ety(_Count, 0);
 		return block;
@@ -703,7 +703,7 @@ internal partial class Module1
 
 	internal static unsafe uint GetNodeMaxCount(global::std.OrderedMap* self)
 	{
-		uint maxCount = GetNodeAllocMax((global::std.NativeRecordWt*)((sbyte*)self + 20));
+		uint maxCount = GetNodeAllocMax((global::std.OrderedMapAllocator*)((sbyte*)self + 20));
 		return maxCount;
 	}
 
@@ -770,16 +770,16 @@ internal partial class Module1
 	/// The record iterator follows the same rule: a null container or a pointer outside [first,
 	/// last] goes to the invalid-parameter handler.
 	/// </summary>
-	internal static unsafe global::std.RecordConstIterator* MakeRecordConstIterator(global::std.RecordConstIterator* self, global::std.NativeRecordAf* _Ptr, global::std._Container_base_aux* _Pvector)
+	internal static unsafe global::std.RecordConstIterator* MakeRecordConstIterator(global::std.RecordConstIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
 	{
 		InitDequeIteratorBase((DequeIteratorBase*)self);
-		if (_Pvector == null || *(global::std.NativeRecordAf**)((sbyte*)_Pvector + 12) > _Ptr || _Ptr > *(global::std.NativeRecordAf**)((sbyte*)_Pvector + 16))
+		if (_Pvector == null || *(global::std.basic_string**)((sbyte*)_Pvector + 12) > _Ptr || _Ptr > *(global::std.basic_string**)((sbyte*)_Pvector + 16))
 		{
 			_invalid_parameter_noinfo();
 		}
 
 		SetIteratorContainer((global::std._Iterator_base_aux*)self, _Pvector);
-		*(global::std.NativeRecordAf**)((sbyte*)self + 4) = _Ptr;
+		*(global::std.basic_string**)((sbyte*)self + 4) = _Ptr;
 		return self;
 	}
 
@@ -795,7 +795,7 @@ internal partial class Module1
 		return distance;
 	}
 
-	internal static unsafe global::std.RecordIterator* MakeRecordIterator(global::std.RecordIterator* self, global::std.NativeRecordAf* _Ptr, global::std._Container_base_aux* _Pvector)
+	internal static unsafe global::std.RecordIterator* MakeRecordIterator(global::std.RecordIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
 	{
 		MakeRecordConstIterator((global::std.RecordConstIterator*)self, _Ptr, _Pvector);
 		return self;
@@ -805,7 +805,7 @@ internal partial class Module1
 	/// 1073741823 × 4 = 4294967292. This is the most 4-byte elements whose byte size fits in 32
 	/// bits.
 	/// </summary>
-	internal static unsafe uint GetPathAllocMax(global::std.NativeRecordWl* self)
+	internal static unsafe uint GetPathAllocMax(global::std.PathArgumentPtrAllocator* self)
 	{
 		uint limit = 1073741823;
 		uint count;
@@ -824,7 +824,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe uint GetPathNodeMax(global::std.NativeRecordWp* self)
+	internal static unsafe uint GetPathNodeMax(global::std.PathArgumentAllocator* self)
 	{
 		// 119304647 × 36 = 4294967292. This is the most 36-byte elements whose byte size fits in
 		// 32 bits.
@@ -843,7 +843,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe uint GetNodeAllocMax(global::std.NativeRecordWt* self)
+	internal static unsafe uint GetNodeAllocMax(global::std.OrderedMapAllocator* self)
 	{
 		uint limit = 134217727;
 		uint count;
@@ -1080,15 +1080,15 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe global::std.NativeRecordAf* UninitCopyRecords(global::std.RecordVector* self, global::std.RecordConstIterator _First, global::std.RecordConstIterator _Last, global::std.NativeRecordAf* _Ptr)
+	internal static unsafe global::std.basic_string* UninitCopyRecords(global::std.RecordVector* self, global::std.RecordConstIterator _First, global::std.RecordConstIterator _Last, global::std.basic_string* _Ptr)
 	{
-		global::std.NativeRecordAf* result = euo(_First, _Last, _Ptr, (global::std.NativeRecordLf*)((sbyte*)self + 8));
+		global::std.basic_string* result = euo(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 		return result;
 	}
 
-	internal static unsafe global::std.NativeRecordAf* UninitCopyRecordIters(global::std.RecordVector* self, global::std.RecordIterator _First, global::std.RecordIterator _Last, global::std.NativeRecordAf* _Ptr)
+	internal static unsafe global::std.basic_string* UninitCopyRecordIters(global::std.RecordVector* self, global::std.RecordIterator _First, global::std.RecordIterator _Last, global::std.basic_string* _Ptr)
 	{
-		global::std.NativeRecordAf* result = eup(_First, _Last, _Ptr, (global::std.NativeRecordLf*)((sbyte*)self + 8));
+		global::std.basic_string* result = eup(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 		return result;
 	}
 
@@ -1099,27 +1099,27 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument** UninitCopyPathArgs(global::std.PathArgumentList* self, global::Json.PathArgument** _First, global::Json.PathArgument** _Last, global::Json.PathArgument** _Ptr)
 	{
-		global::Json.PathArgument** result = euv(_First, _Last, _Ptr, (global::std.NativeRecordWl*)((sbyte*)self + 8));
+		global::Json.PathArgument** result = euv(_First, _Last, _Ptr, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 		return result;
 	}
 
-	internal static unsafe global::std.StorageAccessor* GetPathAllocatorRef(global::std.StorageAccessor* self, global::std.NativeRecordWl* other)
+	internal static unsafe global::std.StorageAccessor* GetPathAllocatorRef(global::std.StorageAccessor* self, global::std.PathArgumentPtrAllocator* other)
 	{
 		return self;
 	}
 
 	internal static unsafe global::Json.PathArgument* UninitCopyPathVector(global::std.PathArgumentVector* self, global::Json.PathArgument* _First, global::Json.PathArgument* _Last, global::Json.PathArgument* _Ptr)
 	{
-		global::Json.PathArgument* result = evb(_First, _Last, _Ptr, (global::std.NativeRecordWp*)((sbyte*)self + 8));
+		global::Json.PathArgument* result = evb(_First, _Last, _Ptr, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 		return result;
 	}
 
-	internal static unsafe global::std.StorageAccessor* GetPathNodeAllocRef(global::std.StorageAccessor* self, global::std.NativeRecordWp* other)
+	internal static unsafe global::std.StorageAccessor* GetPathNodeAllocRef(global::std.StorageAccessor* self, global::std.PathArgumentAllocator* other)
 	{
 		return self;
 	}
 
-	internal static unsafe global::std.NodeArrayAllocator* GetNodeArrayRef(global::std.NodeArrayAllocator* self, global::std.NativeRecordWt* other)
+	internal static unsafe global::std.NodeArrayAllocator* GetNodeArrayRef(global::std.NodeArrayAllocator* self, global::std.OrderedMapAllocator* other)
 	{
 		return self;
 	}
@@ -1131,13 +1131,13 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe global::std.NativeRecordAf* UninitCopyRecordPtrs(global::std.RecordVector* self, global::std.NativeRecordAf* _First, global::std.NativeRecordAf* _Last, global::std.NativeRecordAf* _Ptr)
+	internal static unsafe global::std.basic_string* UninitCopyRecordPtrs(global::std.RecordVector* self, global::std.basic_string* _First, global::std.basic_string* _Last, global::std.basic_string* _Ptr)
 	{
-		global::std.NativeRecordAf* result = evh(_First, _Last, _Ptr, (global::std.NativeRecordLf*)((sbyte*)self + 8));
+		global::std.basic_string* result = evh(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 		return result;
 	}
 
-	internal static unsafe global::std.NodeStorage* GetNodeStorageRef(global::std.NodeStorage* self, global::std.NativeRecordWt* other)
+	internal static unsafe global::std.NodeStorage* GetNodeStorageRef(global::std.NodeStorage* self, global::std.OrderedMapAllocator* other)
 	{
 		return self;
 	}
@@ -1154,7 +1154,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe global::std.StorageAccessor* GetAllocatorRef(global::std.StorageAccessor* self, global::std.NativeRecordWt* other)
+	internal static unsafe global::std.StorageAccessor* GetAllocatorRef(global::std.StorageAccessor* self, global::std.OrderedMapAllocator* other)
 	{
 		return self;
 	}
@@ -1213,7 +1213,7 @@ internal partial class Module1
 		return tag;
 	}
 
-	internal static unsafe void FillPathRange(global::Json.PathArgument** _First, uint _Count, global::Json.PathArgument** _Val, global::std.NativeRecordWl* allocator, global::std._Scalar_ptr_iterator_tag scalarTag, global::std._Range_checked_iterator_tag checkedTag)
+	internal static unsafe void FillPathRange(global::Json.PathArgument** _First, uint _Count, global::Json.PathArgument** _Val, global::std.PathArgumentPtrAllocator* allocator, global::std._Scalar_ptr_iterator_tag scalarTag, global::std._Range_checked_iterator_tag checkedTag)
 	{
 		evz(_First, _Count, _Val);
 	}
@@ -1227,7 +1227,7 @@ internal partial class Module1
 	/// <summary>
 	/// Pointer elements have no destructor, so destroying a range of them does nothing.
 	/// </summary>
-	internal static unsafe void NoOpDestroyRange(global::Json.PathArgument** _First, global::Json.PathArgument** _Last, global::std.NativeRecordWl* _Al, global::std._Scalar_ptr_iterator_tag scalarTag)
+	internal static unsafe void NoOpDestroyRange(global::Json.PathArgument** _First, global::Json.PathArgument** _Last, global::std.PathArgumentPtrAllocator* _Al, global::std._Scalar_ptr_iterator_tag scalarTag)
 	{
 	}
 

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using NativeRecordAf = std.NativeRecordAf;
-using NativeRecordLf = std.NativeRecordLf;
+using basic_string = std.basic_string;
+using StringAllocator = std.StringAllocator;
 
 internal partial class Module1
 {
@@ -57,7 +57,7 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void FillScalarRange(HWND__** _First, uint _Count, HWND__** _Val, NativeRecordNf* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe void FillScalarRange(HWND__** _First, uint _Count, HWND__** _Val, WindowHandleAllocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         dex(_First, _Count, _Val);
     }
@@ -67,27 +67,27 @@ internal partial class Module1
     /// Destroys each 4-byte element in place without freeing its memory; the storage stays with the
     /// allocator. An empty range does nothing.
     /// </summary>
-    internal static unsafe void DestroyRange(NativeRecordEd* _First, NativeRecordEd* _Last, NativeRecordMu* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
+    internal static unsafe void DestroyRange(CString* _First, CString* _Last, CStringAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
     {
         while ((nint)_First != (nint)_Last)
         {
             DestroyElement(_Al, _First);
-            _First = (NativeRecordEd*)((nint)_First + 4);
+            _First = (CString*)((nint)_First + 4);
         }
     }
 
 
-    internal static unsafe void FillRange(NativeRecordEd* _First, NativeRecordEd* _Last, NativeRecordEd* _Val)
+    internal static unsafe void FillRange(CString* _First, CString* _Last, CString* _Val)
     {
         while ((nint)_First != (nint)_Last)
         {
             fqo(_First, _Val);
-            _First = (NativeRecordEd*)((nint)_First + 4);
+            _First = (CString*)((nint)_First + 4);
         }
     }
 
 
-    internal static unsafe std._Undefined_move_tag MakeUndefinedMoveTag(NativeRecordEd** iterator)
+    internal static unsafe std._Undefined_move_tag MakeUndefinedMoveTag(CString** iterator)
     {
         std._Undefined_move_tag result, tag;
         result = tag;
@@ -99,7 +99,7 @@ internal partial class Module1
     /// Same as the element version but with a 60-byte CHILDWNDINFO stride. Pointers must lie a
     /// multiple of 60 apart, or the loop never meets _Last.
     /// </summary>
-    internal static unsafe void DestroyRange(CHILDWNDINFO* _First, CHILDWNDINFO* _Last, NativeRecordNb* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
+    internal static unsafe void DestroyRange(CHILDWNDINFO* _First, CHILDWNDINFO* _Last, ChildWindowInfoAllocator* _Al, std._Nonscalar_ptr_iterator_tag pointerCategory)
     {
         while ((nint)_First != (nint)_Last)
         {
@@ -130,7 +130,7 @@ internal partial class Module1
     /// <summary>
     /// Window handles need no destruction, so the range is left untouched.
     /// </summary>
-    internal static unsafe void DestroyScalarRange(HWND__** _First, HWND__** _Last, NativeRecordNf* _Al, std._Scalar_ptr_iterator_tag pointerCategory)
+    internal static unsafe void DestroyScalarRange(HWND__** _First, HWND__** _Last, WindowHandleAllocator* _Al, std._Scalar_ptr_iterator_tag pointerCategory)
     {
     }
 
@@ -174,33 +174,33 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void ConstructElement(NativeRecordMu* self, NativeRecordEd* _Ptr, NativeRecordEd* _Val)
+    internal static unsafe void ConstructElement(CStringAllocator* self, CString* _Ptr, CString* _Val)
     {
         dfe(_Ptr, _Val);
     }
 
 
-    internal static unsafe void DestroyElement(NativeRecordMu* self, NativeRecordEd* _Ptr)
+    internal static unsafe void DestroyElement(CStringAllocator* self, CString* _Ptr)
     {
         DeleteElement(_Ptr);
     }
 
 
-    internal static unsafe void ConstructChildWindowInfo(NativeRecordNb* self, CHILDWNDINFO* _Ptr, CHILDWNDINFO* _Val)
+    internal static unsafe void ConstructChildWindowInfo(ChildWindowInfoAllocator* self, CHILDWNDINFO* _Ptr, CHILDWNDINFO* _Val)
     {
         dfg(_Ptr, _Val);
     }
 
 
-    internal static unsafe void DestroyChildWindowInfo(NativeRecordNb* self, CHILDWNDINFO* _Ptr)
+    internal static unsafe void DestroyChildWindowInfo(ChildWindowInfoAllocator* self, CHILDWNDINFO* _Ptr)
     {
         DeleteChildWindowInfo(_Ptr);
     }
 
 
-    internal static unsafe NativeRecordEd* UnwrapElementIterator(NativeRecordEd** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    internal static unsafe CString* UnwrapElementIterator(CString** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        NativeRecordEd* result = *_It;
+        CString* result = *_It;
         return result;
     }
 
@@ -209,15 +209,15 @@ internal partial class Module1
     /// Copies front to back, so it is only correct when _Dest does not start inside (_First,
     /// _Last). Returns the end of the destination.
     /// </summary>
-    internal static unsafe NativeRecordEd* CopyForwardElements(NativeRecordEd* _First, NativeRecordEd* _Last, NativeRecordEd* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe CString* CopyForwardElements(CString* _First, CString* _Last, CString* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         while ((nint)_First != (nint)_Last)
         {
             fqo(_Dest, _First);
-            _Dest = (NativeRecordEd*)((nint)_Dest + 4);
-            _First = (NativeRecordEd*)((nint)_First + 4);
+            _Dest = (CString*)((nint)_Dest + 4);
+            _First = (CString*)((nint)_First + 4);
         }
-        NativeRecordEd* result = _Dest;
+        CString* result = _Dest;
         return result;
     }
 
@@ -249,21 +249,21 @@ internal partial class Module1
     }
 
 
-    internal static unsafe NativeRecordEd* MoveElementsAllocated(NativeRecordEd* _First, NativeRecordEd* _Last, NativeRecordEd* _Dest, NativeRecordMu* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe CString* MoveElementsAllocated(CString* _First, CString* _Last, CString* _Dest, CStringAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        NativeRecordEd* result = dfm(_First, _Last, _Dest, _Al);
+        CString* result = dfm(_First, _Last, _Dest, _Al);
         return result;
     }
 
 
-    internal static unsafe CHILDWNDINFO* MoveChildWindowsAllocated(CHILDWNDINFO* _First, CHILDWNDINFO* _Last, CHILDWNDINFO* _Dest, NativeRecordNb* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe CHILDWNDINFO* MoveChildWindowsAllocated(CHILDWNDINFO* _First, CHILDWNDINFO* _Last, CHILDWNDINFO* _Dest, ChildWindowInfoAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         CHILDWNDINFO* result = dfo(_First, _Last, _Dest, _Al);
         return result;
     }
 
 
-    internal static unsafe HWND__** MoveScalarsAllocated(HWND__** _First, HWND__** _Last, HWND__** _Dest, NativeRecordNf* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe HWND__** MoveScalarsAllocated(HWND__** _First, HWND__** _Last, HWND__** _Dest, WindowHandleAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         HWND__** result = dfq(_First, _Last, _Dest, _Al);
         return result;
@@ -290,7 +290,7 @@ internal partial class Module1
     /// <summary>
     /// Flags 0 runs the destructor but does not free the memory; the allocator owns the storage.
     /// </summary>
-    internal static unsafe void DeleteElement(NativeRecordEd* _Ptr)
+    internal static unsafe void DeleteElement(CString* _Ptr)
     {
         DestroyAndFreeElement(_Ptr, 0u);
     }
@@ -306,7 +306,7 @@ internal partial class Module1
     /// Bit 0 of flags decides whether the memory is freed after destruction. The pointer is
     /// returned either way and must not be used after a freeing call.
     /// </summary>
-    internal static unsafe void* DestroyAndFreeElement(NativeRecordEd* self, uint flags)
+    internal static unsafe void* DestroyAndFreeElement(CString* self, uint flags)
     {
         fpw(self);
         if ((flags & 1u) != 0u)
@@ -342,15 +342,15 @@ internal partial class Module1
     /// matching source element is read. _Dest is the destination end, and the new start is
     /// returned.
     /// </summary>
-    internal static unsafe NativeRecordEd* CopyBackwardElements(NativeRecordEd* _First, NativeRecordEd* _Last, NativeRecordEd* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe CString* CopyBackwardElements(CString* _First, CString* _Last, CString* _Dest, std.forward_iterator_tag iteratorCategory, std._Nonscalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         while ((nint)_First != (nint)_Last)
         {
-            _Last = (NativeRecordEd*)((nint)_Last - 4);
-            _Dest = (NativeRecordEd*)((nint)_Dest - 4);
+            _Last = (CString*)((nint)_Last - 4);
+            _Dest = (CString*)((nint)_Dest - 4);
             fqo(_Dest, _Last);
         }
-        NativeRecordEd* result = _Dest;
+        CString* result = _Dest;
         return result;
     }
 
@@ -385,7 +385,7 @@ internal partial class Module1
     /// <summary>
     /// Same copy as CopyScalarRange, with unsigned byte counts for memmove_s.
     /// </summary>
-    internal static unsafe HWND__** CopyScalarRangeUnsigned(HWND__** _First, HWND__** _Last, HWND__** _Dest, NativeRecordNf* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe HWND__** CopyScalarRangeUnsigned(HWND__** _First, HWND__** _Last, HWND__** _Dest, WindowHandleAllocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
         HWND__** result;
@@ -737,7 +737,7 @@ internal partial class Module1
     /// false. An empty string passes the loop and returns true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsNumberString(NativeRecordAf* str)
+    internal static unsafe bool IsNumberString(basic_string* str)
     {
         int index = 0;
         while ((uint)index < fqx(str))
@@ -819,14 +819,14 @@ internal partial class Module1
     }
 
 
-    internal static unsafe NativeRecordAf* GetStringBufferData(StringBufferHolder* self)
+    internal static unsafe basic_string* GetStringBufferData(StringBufferHolder* self)
     {
-        NativeRecordAf* result = djz((ContainerCore*)self);
+        basic_string* result = djz((ContainerCore*)self);
         return result;
     }
 
 
-    internal static unsafe void SetStringBufferData(StringBufferHolder* self, NativeRecordAf* _Val)
+    internal static unsafe void SetStringBufferData(StringBufferHolder* self, basic_string* _Val)
     {
         dkb((ContainerCore*)self, _Val);
     }
@@ -911,7 +911,7 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void DeallocateValuePointers(NativeRecordRg* self, Json.Value** _Ptr, uint count)
+    internal static unsafe void DeallocateValuePointers(ValuePointerAllocator* self, Json.Value** _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -946,7 +946,7 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void DeallocateErrorInfo(NativeRecordRl* self, Json.Reader.ErrorInfo* _Ptr, uint count)
+    internal static unsafe void DeallocateErrorInfo(ErrorInfoAllocator* self, Json.Reader.ErrorInfo* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -964,39 +964,39 @@ internal partial class Module1
     }
 
 
-    internal static unsafe NativeRecordLf* IdentityStorage(NativeRecordLf* self)
+    internal static unsafe StringAllocator* IdentityStorage(StringAllocator* self)
     {
         return self;
     }
 
 
     [SpecialName]
-    internal static unsafe NativeRecordLf* AssignStorage(NativeRecordLf* self, NativeRecordLf* other)
+    internal static unsafe StringAllocator* AssignStorage(StringAllocator* self, StringAllocator* other)
     {
         return self;
     }
 
 
-    internal static unsafe void DeallocateStringBuffer(NativeRecordLf* self, NativeRecordAf* _Ptr, uint count)
+    internal static unsafe void DeallocateStringBuffer(StringAllocator* self, basic_string* _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
 
-    internal static unsafe NativeRecordAf* AllocateStringBuffer(NativeRecordLf* self, uint _Count)
+    internal static unsafe basic_string* AllocateStringBuffer(StringAllocator* self, uint _Count)
     {
-        NativeRecordAf* result = dlp(_Count, null);
+        basic_string* result = dlp(_Count, null);
         return result;
     }
 
 
-    internal static unsafe void ConstructStringBuffer(NativeRecordLf* self, NativeRecordAf* _Ptr, NativeRecordAf* _Val)
+    internal static unsafe void ConstructStringBuffer(StringAllocator* self, basic_string* _Ptr, basic_string* _Val)
     {
         dlq(_Ptr, _Val);
     }
 
 
-    internal static unsafe void DestroyStringBuffer(NativeRecordLf* self, NativeRecordAf* _Ptr)
+    internal static unsafe void DestroyStringBuffer(StringAllocator* self, basic_string* _Ptr)
     {
         ReleaseStringBuffer(_Ptr);
     }
@@ -1013,32 +1013,32 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void DeallocatePointerArray(PointerArrayAllocator* self, NativeRecordAf** _Ptr, uint count)
+    internal static unsafe void DeallocatePointerArray(PointerArrayAllocator* self, basic_string** _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
 
-    internal static unsafe void ReleasePointerArray(PointerArrayAllocator* self, NativeRecordAf** _Ptr)
+    internal static unsafe void ReleasePointerArray(PointerArrayAllocator* self, basic_string** _Ptr)
     {
         ReleasePointerHandle(_Ptr);
     }
 
 
-    internal static unsafe NativeRecordAf* GetDequeStorage(DequeStorage* self)
+    internal static unsafe basic_string* GetDequeStorage(DequeStorage* self)
     {
-        NativeRecordAf* result = dlg((DequeIterator*)self);
+        basic_string* result = dlg((DequeIterator*)self);
         return result;
     }
 
 
-    internal static unsafe void ReleaseValuePointer(NativeRecordRg* self, Json.Value** _Ptr)
+    internal static unsafe void ReleaseValuePointer(ValuePointerAllocator* self, Json.Value** _Ptr)
     {
         ReleaseValueSlot(_Ptr);
     }
 
 
-    internal static unsafe void ReleaseErrorInfoStorage(NativeRecordRl* self, Json.Reader.ErrorInfo* _Ptr)
+    internal static unsafe void ReleaseErrorInfoStorage(ErrorInfoAllocator* self, Json.Reader.ErrorInfo* _Ptr)
     {
         ReleaseErrorInfo(_Ptr);
     }
@@ -1050,14 +1050,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetContainerCapacity(ContainerCore* self)
     {
-        uint result = GetMaxSize((NativeRecordLf*)((nint)self + 12));
+        uint result = GetMaxSize((StringAllocator*)((nint)self + 12));
         return result;
     }
 
 
-    internal static unsafe NativeRecordAf** AllocatePointerArray(PointerArrayAllocator* self, uint _Count)
+    internal static unsafe basic_string** AllocatePointerArray(PointerArrayAllocator* self, uint _Count)
     {
-        NativeRecordAf** result = dlz(_Count, null);
+        basic_string** result = dlz(_Count, null);
         return result;
     }
 
@@ -1073,7 +1073,7 @@ internal partial class Module1
     /// The constant is positive, so the result is always that constant and the fallback of 1 is
     /// never used.
     /// </summary>
-    internal static unsafe uint GetMaxSize(NativeRecordLf* self)
+    internal static unsafe uint GetMaxSize(StringAllocator* self)
     {
         uint count = 153391689u;
         uint size;
@@ -1134,13 +1134,13 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void ReleaseStringBuffer(NativeRecordAf* _Ptr)
+    internal static unsafe void ReleaseStringBuffer(basic_string* _Ptr)
     {
         DestroyAndFreeStringBuffer(_Ptr, 0u);
     }
 
 
-    internal static unsafe void ReleasePointerHandle(NativeRecordAf** _Ptr)
+    internal static unsafe void ReleasePointerHandle(basic_string** _Ptr)
     {
     }
 
@@ -1156,13 +1156,13 @@ internal partial class Module1
     }
 
 
-    internal static unsafe PointerArrayAllocator* IdentityPointerArray(PointerArrayAllocator* self, NativeRecordLf* _)
+    internal static unsafe PointerArrayAllocator* IdentityPointerArray(PointerArrayAllocator* self, StringAllocator* _)
     {
         return self;
     }
 
 
-    internal static unsafe StorageAccessor* IdentityStorageAccessor(StorageAccessor* self, NativeRecordLf* _)
+    internal static unsafe StorageAccessor* IdentityStorageAccessor(StorageAccessor* self, StringAllocator* _)
     {
         return self;
     }
@@ -1172,7 +1172,7 @@ internal partial class Module1
     /// Destroys the buffer. It frees the memory only when bit 0 of flags is set;
     /// ReleaseStringBuffer passes 0.
     /// </summary>
-    internal static unsafe void* DestroyAndFreeStringBuffer(NativeRecordAf* self, uint flags)
+    internal static unsafe void* DestroyAndFreeStringBuffer(basic_string* self, uint flags)
     {
         fpo(self);
         if ((flags & 1u) != 0u)
@@ -1201,7 +1201,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseErrorInfoBuffer(Json.Reader.ErrorInfo* self)
     {
-        fpo((NativeRecordAf*)((nint)self + 12));
+        fpo((basic_string*)((nint)self + 12));
     }
 
 
@@ -1212,16 +1212,16 @@ internal partial class Module1
     }
 
 
-    internal static unsafe NativeRecordAf** UnwrapStringIterator(NativeRecordAf*** _It)
+    internal static unsafe basic_string** UnwrapStringIterator(basic_string*** _It)
     {
-        NativeRecordAf** result;
+        basic_string** result;
         std._Unchanged_checked_iterator_base_type_tag tag;
         result = UnwrapStringIterator(_It, tag);
         return result;
     }
 
 
-    internal static unsafe std._Scalar_ptr_iterator_tag MakeScalarPtrTagForStrings(NativeRecordAf*** first, NativeRecordAf*** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag MakeScalarPtrTagForStrings(basic_string*** first, basic_string*** last)
     {
         std._Scalar_ptr_iterator_tag result, tag;
         result = tag;
@@ -1233,11 +1233,11 @@ internal partial class Module1
     /// Same 4-byte pointer copy as CopyScalarRangeUnsigned, but over string-buffer pointers. An
     /// empty range returns _Dest.
     /// </summary>
-    internal static unsafe NativeRecordAf** CopyStringPointers(NativeRecordAf** _First, NativeRecordAf** _Last, NativeRecordAf** _Dest, PointerArrayAllocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe basic_string** CopyStringPointers(basic_string** _First, basic_string** _Last, basic_string** _Dest, PointerArrayAllocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
-        NativeRecordAf** result;
-        NativeRecordAf** end = (NativeRecordAf**)((nint)_Dest + (int)(count * 4u));
+        basic_string** result;
+        basic_string** end = (basic_string**)((nint)_Dest + (int)(count * 4u));
         if (count > 0u)
         {
             memmove_s(_Dest, count * 4u, _First, count * 4u);
@@ -1247,13 +1247,13 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void FillStringPointers(NativeRecordAf** _First, uint _Count, NativeRecordAf** _Val, PointerArrayAllocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe void FillStringPointers(basic_string** _First, uint _Count, basic_string** _Val, PointerArrayAllocator* allocator, std._Scalar_ptr_iterator_tag pointerCategory, std._Range_checked_iterator_tag rangeChecked)
     {
         dmq(_First, _Count, _Val);
     }
 
 
-    internal static unsafe void DestroyPointerRange(NativeRecordAf** _First, NativeRecordAf** _Last, PointerArrayAllocator* _Al, std._Scalar_ptr_iterator_tag pointerCategory)
+    internal static unsafe void DestroyPointerRange(basic_string** _First, basic_string** _Last, PointerArrayAllocator* _Al, std._Scalar_ptr_iterator_tag pointerCategory)
     {
     }
 
@@ -1265,27 +1265,27 @@ internal partial class Module1
     }
 
 
-    internal static unsafe NativeRecordAf** UnwrapStringIterator(NativeRecordAf*** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    internal static unsafe basic_string** UnwrapStringIterator(basic_string*** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        NativeRecordAf** result = *_It;
+        basic_string** result = *_It;
         return result;
     }
 
 
-    internal static unsafe std.random_access_iterator_tag* PassThroughRandomTag(std.random_access_iterator_tag* self, NativeRecordAf*** iterator)
+    internal static unsafe std.random_access_iterator_tag* PassThroughRandomTag(std.random_access_iterator_tag* self, basic_string*** iterator)
     {
         std.random_access_iterator_tag* result = self;
         return result;
     }
 
 
-    internal static unsafe void FillStringPointerCount(NativeRecordAf** _First, uint _Count, NativeRecordAf** _Val, std._Range_checked_iterator_tag rangeChecked)
+    internal static unsafe void FillStringPointerCount(basic_string** _First, uint _Count, basic_string** _Val, std._Range_checked_iterator_tag rangeChecked)
     {
         while (0u < _Count)
         {
             *(int*)_First = *(int*)_Val;
             _Count = checked(_Count - 1u);
-            _First = (NativeRecordAf**)((nint)_First + 4);
+            _First = (basic_string**)((nint)_First + 4);
         }
     }
 

@@ -183,7 +183,7 @@ internal struct VectorCore { }
 namespace ATL
 {
 	[NativeCppClass]
-	internal struct fs { }
+	internal struct CSimpleStringT { }
 }
 
 namespace AlgorithmTool
@@ -316,45 +316,45 @@ namespace std
 		internal struct _Node { }
 	}
 	[NativeCppClass]
-	internal struct yc
+	internal struct SockPackList
 	{
 		[NativeCppClass]
-		internal struct yd { }
+		internal struct const_iterator { }
 		[NativeCppClass]
-		internal struct ye { }
+		internal struct iterator { }
 	}
 	[NativeCppClass]
-	internal struct yk { }
+	internal struct SockPackListValue { }
 	[NativeCppClass]
-	internal struct yl { }
+	internal struct SockPackListPointers { }
 	[NativeCppClass]
-	internal struct ym
+	internal struct SockPackListNodes
 	{
 		[NativeCppClass]
 		internal struct _Node { }
 	}
 	[NativeCppClass]
-	internal struct yn { }
+	internal struct SockPackListBase { }
 	[NativeCppClass]
-	internal struct yo { }
+	internal struct SockPackNodeAllocator { }
 	[NativeCppClass]
-	internal struct yp { }
+	internal struct SockPackNodePtrAllocator { }
 	[NativeCppClass]
-	internal struct yq { }
+	internal struct SockPackListIteratorBase { }
 	[NativeCppClass]
-	internal struct yr { }
+	internal struct SockPackListIteratorBaseAux { }
 	[NativeCppClass]
-	internal struct ys { }
+	internal struct TlvConstIterator { }
 	[NativeCppClass]
-	internal struct yt { }
+	internal struct TlvVector { }
 	[NativeCppClass]
-	internal struct yx { }
+	internal struct TlvVectorValue { }
 	[NativeCppClass]
-	internal struct yy { }
+	internal struct TlvIterator { }
 	[NativeCppClass]
-	internal struct yz { }
+	internal struct TlvVectorBase { }
 	[NativeCppClass]
-	internal struct za { }
+	internal struct TlvIteratorBase { }
 	[NativeCppClass]
-	internal struct zb { }
+	internal struct TlvIteratorBaseAux { }
 }

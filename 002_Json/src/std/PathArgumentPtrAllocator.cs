@@ -7,11 +7,11 @@ namespace std;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordWt
+internal struct PathArgumentPtrAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordWt* A0, NativeRecordWt* A1)
+	public unsafe static void CopyFrom(PathArgumentPtrAllocator* A0, PathArgumentPtrAllocator* A1)
 	{
-		Module1.ept(A0, A1);
+		Module1.eoi(A0, A1);
 	}
 }

@@ -5,11 +5,11 @@ using Microsoft.VisualC;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordRl
+internal struct ValuePointerAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordRl* A0, NativeRecordRl* A1)
+	public unsafe static void CopyFrom(ValuePointerAllocator* A0, ValuePointerAllocator* A1)
 	{
-		Module1.dsx(A0, A1);
+		Module1.dvj(A0, A1);
 	}
 }

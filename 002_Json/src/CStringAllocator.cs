@@ -2,16 +2,14 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 
-namespace std;
-
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordWl
+internal struct CStringAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordWl* A0, NativeRecordWl* A1)
+	public unsafe static void CopyFrom(CStringAllocator* A0, CStringAllocator* A1)
 	{
-		Module1.eoi(A0, A1);
+		Module1.crh(A0, A1);
 	}
 }

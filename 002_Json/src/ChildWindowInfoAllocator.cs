@@ -2,16 +2,14 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 
-namespace std;
-
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordLf
+internal struct ChildWindowInfoAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordLf* A0, NativeRecordLf* A1)
+	public unsafe static void CopyFrom(ChildWindowInfoAllocator* A0, ChildWindowInfoAllocator* A1)
 	{
-		Module1.AssignStorage(A0, A1);
+		Module1.csw(A0, A1);
 	}
 }

@@ -7,11 +7,11 @@ namespace std;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordYu
+internal struct StringAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordYu* A0, NativeRecordYu* A1)
+	public unsafe static void CopyFrom(StringAllocator* A0, StringAllocator* A1)
 	{
-		Module1.feo(A0, A1);
+		Module1.AssignStorage(A0, A1);
 	}
 }

@@ -7,11 +7,11 @@ namespace std;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordYf
+internal struct OrderedMapAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordYf* A0, NativeRecordYf* A1)
+	public unsafe static void CopyFrom(OrderedMapAllocator* A0, OrderedMapAllocator* A1)
 	{
-		Module1.fcb(A0, A1);
+		Module1.ept(A0, A1);
 	}
 }

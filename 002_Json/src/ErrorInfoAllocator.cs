@@ -5,11 +5,11 @@ using Microsoft.VisualC;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordMu
+internal struct ErrorInfoAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordMu* A0, NativeRecordMu* A1)
+	public unsafe static void CopyFrom(ErrorInfoAllocator* A0, ErrorInfoAllocator* A1)
 	{
-		Module1.crh(A0, A1);
+		Module1.dsx(A0, A1);
 	}
 }

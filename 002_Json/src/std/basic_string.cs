@@ -10,16 +10,16 @@ namespace std;
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 [StructLayout(LayoutKind.Sequential, Size = 28)]
-internal struct NativeRecordAf
+internal struct basic_string
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordAf* A0, NativeRecordAf* A1)
+	public unsafe static void CopyFrom(basic_string* A0, basic_string* A1)
 	{
 		Module1.fpn(A0, A1);
 	}
 
 	[SpecialName]
-	public unsafe static void Destroy(NativeRecordAf* A0)
+	public unsafe static void Destroy(basic_string* A0)
 	{
 		Module1.fpo(A0);
 	}

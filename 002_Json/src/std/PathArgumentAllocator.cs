@@ -2,14 +2,16 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 
+namespace std;
+
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordNf
+internal struct PathArgumentAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordNf* A0, NativeRecordNf* A1)
+	public unsafe static void CopyFrom(PathArgumentAllocator* A0, PathArgumentAllocator* A1)
 	{
-		Module1.cth(A0, A1);
+		Module1.eor(A0, A1);
 	}
 }

@@ -7,16 +7,16 @@ using Microsoft.VisualC;
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct NativeRecordEd
+internal struct CString
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordEd* A0, NativeRecordEd* A1)
+	public unsafe static void CopyFrom(CString* A0, CString* A1)
 	{
 		Module1.fpv(A0, A1);
 	}
 
 	[SpecialName]
-	public unsafe static void Destroy(NativeRecordEd* A0)
+	public unsafe static void Destroy(CString* A0)
 	{
 		Module1.fpw(A0);
 	}

@@ -7,11 +7,11 @@ namespace std;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordWp
+internal struct SockPackAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordWp* A0, NativeRecordWp* A1)
+	public unsafe static void CopyFrom(SockPackAllocator* A0, SockPackAllocator* A1)
 	{
-		Module1.eor(A0, A1);
+		Module1.fcb(A0, A1);
 	}
 }

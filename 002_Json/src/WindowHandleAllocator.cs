@@ -5,11 +5,11 @@ using Microsoft.VisualC;
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct NativeRecordRg
+internal struct WindowHandleAllocator
 {
 	[SpecialName]
-	public unsafe static void CopyFrom(NativeRecordRg* A0, NativeRecordRg* A1)
+	public unsafe static void CopyFrom(WindowHandleAllocator* A0, WindowHandleAllocator* A1)
 	{
-		Module1.dvj(A0, A1);
+		Module1.cth(A0, A1);
 	}
 }
