@@ -8,8 +8,7 @@ internal partial class Module1 {
 
         int index = *(int*)((nint)markup + 20);
         *(int*)((nint)markup + 20) = *(int*)((nint)markup + 20) + 1;
-        int result = index;
-        return result;
+        return index;
     }
 
 
@@ -21,8 +20,7 @@ internal partial class Module1 {
             p = (char*)((nint)p + 2);
         }
 
-        int result = (int)(hash % (uint)nSize);
-        return result;
+        return (int)(hash % (uint)nSize);
     }
 
 
@@ -63,8 +61,7 @@ internal partial class Module1 {
         *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
         *(int*)((nint)target + 12) = *(int*)((nint)source + 12);
         fqo((CString*)((nint)target + 16), (CString*)((nint)source + 16));
-        CMarkup.NodePos* result = target;
-        return result;
+        return target;
     }
 
 
@@ -73,8 +70,7 @@ internal partial class Module1 {
         fqo((CString*)target, (CString*)source);
         *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
         *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
-        CMarkup.SavedPos* result = target;
-        return result;
+        return target;
     }
 
 
@@ -88,8 +84,7 @@ internal partial class Module1 {
         }
 
         fqs((ATL.CSimpleStringT*)((nint)markup + 4));
-        bool result = fkt(markup);
-        return result;
+        return fkt(markup);
     }
 
 
@@ -98,8 +93,7 @@ internal partial class Module1 {
     internal static unsafe bool LoadDocument(CMarkup* markup, CString* strDoc) {
         fqo((CString*)markup, strDoc);
         fqs((ATL.CSimpleStringT*)((nint)markup + 4));
-        bool result = fkt(markup);
-        return result;
+        return fkt(markup);
     }
 
 
@@ -134,8 +128,7 @@ internal partial class Module1 {
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LoadFileDirect(CMarkup* markup, FilePathString szFileName) {
-        bool result = fjs(szFileName, (CString*)markup, (CString*)((nint)markup + 4), (int*)((nint)markup + 40));
-        return result;
+        return fjs(szFileName, (CString*)markup, (CString*)((nint)markup + 4), (int*)((nint)markup + 40));
     }
 
 
@@ -160,8 +153,7 @@ internal partial class Module1 {
             bufferSize = 0;
         }
 
-        int count = WideCharToMultiByte((uint)nCP, 0u, pwszWide, nWideLen, pszMB, bufferSize, null, failed);
-        return count;
+        return WideCharToMultiByte((uint)nCP, 0u, pwszWide, nWideLen, pszMB, bufferSize, null, failed);
     }
 
 
@@ -192,8 +184,7 @@ internal partial class Module1 {
 
 
     internal static unsafe int ConvertAnsiToWide(int nCP, char* pwszWide, int nWideCount, sbyte* pszMB, int nMBLen) {
-        int count = MultiByteToWideChar((uint)nCP, 0u, pszMB, nMBLen, pwszWide, nWideCount);
-        return count;
+        return MultiByteToWideChar((uint)nCP, 0u, pszMB, nMBLen, pwszWide, nWideCount);
     }
 
 
@@ -461,8 +452,7 @@ internal partial class Module1 {
         }
 
         FreeElementSubtree(markup, iPos);
-        int result = posPrev;
-        return result;
+        return posPrev;
     }
 
 
@@ -541,8 +531,7 @@ internal partial class Module1 {
             equal = 0;
         }
 
-        bool result = equal != 0;
-        return result;
+        return equal != 0;
     }
 
 
@@ -669,8 +658,7 @@ internal partial class Module1 {
             valid = 0;
         }
 
-        int result = valid;
-        return result;
+        return valid;
     }
 
 

@@ -826,8 +826,7 @@ internal partial class Module1
 
     internal static unsafe void* AllocateObject(uint nSize)
     {
-        void* p = @new(nSize);
-        return p;
+        return @new(nSize);
     }
 
     internal static unsafe void FreeObject(void* p)

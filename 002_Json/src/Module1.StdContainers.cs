@@ -7,8 +7,7 @@ internal partial class Module1
 	internal static unsafe global::Json.PathArgument* FillPathArguments(global::std.PathArgumentVector* self, global::Json.PathArgument* _Ptr, uint _Count, global::Json.PathArgument* _Val)
 	{
 		etk(_Ptr, (uint)_Count, _Val, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
-		global::Json.PathArgument* result = (global::Json.PathArgument*)((sbyte*)_Ptr + _Count * 36);
-		return result;
+		return (global::Json.PathArgument*)((sbyte*)_Ptr + _Count * 36);
 	}
 
 	/// <summary>
@@ -27,8 +26,7 @@ internal partial class Module1
 
 	internal static unsafe sbyte* GetColorFlag(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		sbyte* flag = (sbyte*)_Pnode + 48;
-		return flag;
+		return (sbyte*)_Pnode + 48;
 	}
 
 	/// <summary>
@@ -37,8 +35,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe sbyte* GetNilFlag(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		sbyte* flag = (sbyte*)_Pnode + 49;
-		return flag;
+		return (sbyte*)_Pnode + 49;
 	}
 
 	/// <summary>
@@ -46,8 +43,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::Json.Value.CZString* GetNodeKey(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		global::Json.Value.CZString* key = AsKeyPair(GetNodeValue(_Pnode));
-		return key;
+		return AsKeyPair(GetNodeValue(_Pnode));
 	}
 
 	/// <summary>
@@ -56,33 +52,28 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::std.TreeNodeScope._Node** GetLeftLink(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		global::std.TreeNodeScope._Node** link = (global::std.TreeNodeScope._Node**)_Pnode;
-		return link;
+		return (global::std.TreeNodeScope._Node**)_Pnode;
 	}
 
 	internal static unsafe global::std.TreeNodeScope._Node** GetParentLink(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		global::std.TreeNodeScope._Node** link = (global::std.TreeNodeScope._Node**)((sbyte*)_Pnode + 4);
-		return link;
+		return (global::std.TreeNodeScope._Node**)((sbyte*)_Pnode + 4);
 	}
 
 	internal static unsafe global::std.TreeNodeScope._Node** GetRightLink(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		global::std.TreeNodeScope._Node** link = (global::std.TreeNodeScope._Node**)((sbyte*)_Pnode + 8);
-		return link;
+		return (global::std.TreeNodeScope._Node**)((sbyte*)_Pnode + 8);
 	}
 
 	internal static unsafe global::std.NodeValue* GetNodeValue(global::std.TreeNodeScope._Node* _Pnode)
 	{
-		global::std.NodeValue* value = (global::std.NodeValue*)((sbyte*)_Pnode + 16);
-		return value;
+		return (global::std.NodeValue*)((sbyte*)_Pnode + 16);
 	}
 
 	internal static unsafe global::std.OrderedMapAllocator* AdoptNodeAllocator(global::std.OrderedMap* self, global::std.OrderedMapAllocator* result)
 	{
 		GetNodeAllocator(result, (global::std.OrderedMapAllocator*)((sbyte*)self + 20));
-		global::std.OrderedMapAllocator* allocator = result;
-		return allocator;
+		return result;
 	}
 
 	internal static unsafe global::std.KeyComparer* PassThroughComparer(global::std.OrderedMap* self, global::std.KeyComparer* result)
@@ -93,8 +84,7 @@ internal partial class Module1
 	internal static unsafe global::std.InsertResult* InsertWithKey(global::std.OrderedMap* self, global::std.InsertResult* result, global::Json.Value.CZString* _Keyval)
 	{
 		erl(self, result, _Keyval);
-		global::std.InsertResult* inserted = result;
-		return inserted;
+		return result;
 	}
 
 	/// <summary>
@@ -179,8 +169,7 @@ internal partial class Module1
 			}
 		}
 
-		global::std.TreeNodeScope._Node* result = candidate;
-		return result;
+		return candidate;
 	}
 
 	/// <summary>
@@ -189,8 +178,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::std.TreeNodeScope._Node** GetHeaderLeftSlot(global::std.OrderedMap* self)
 	{
-		global::std.TreeNodeScope._Node** _Pnode = GetLeftLink(*(global::std.TreeNodeScope._Node**)((sbyte*)self + 24));
-		return _Pnode;
+		return GetLeftLink(*(global::std.TreeNodeScope._Node**)((sbyte*)self + 24));
 	}
 
 	internal static unsafe void RotateLeft(global::std.OrderedMap* self, global::std.TreeNodeScope._Node* _Wherenode)
@@ -237,8 +225,7 @@ internal partial class Module1
 			_Pnode = *GetRightLink(_Pnode);
 		}
 
-		global::std.TreeNodeScope._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe global::std.TreeNodeScope._Node* FindMinNode(global::std.TreeNodeScope._Node* _Pnode)
@@ -248,20 +235,17 @@ internal partial class Module1
 			_Pnode = *GetLeftLink(_Pnode);
 		}
 
-		global::std.TreeNodeScope._Node* result = _Pnode;
-		return result;
+		return _Pnode;
 	}
 
 	internal static unsafe global::std.TreeNodeScope._Node** GetHeaderRightSlot(global::std.OrderedMap* self)
 	{
-		global::std.TreeNodeScope._Node** _Pnode = GetRightLink(*(global::std.TreeNodeScope._Node**)((sbyte*)self + 24));
-		return _Pnode;
+		return GetRightLink(*(global::std.TreeNodeScope._Node**)((sbyte*)self + 24));
 	}
 
 	internal static unsafe global::std.TreeNodeScope._Node** GetRootSlot(global::std.OrderedMap* self)
 	{
-		global::std.TreeNodeScope._Node** _Pnode = GetParentLink(*(global::std.TreeNodeScope._Node**)((sbyte*)self + 24));
-		return _Pnode;
+		return GetParentLink(*(global::std.TreeNodeScope._Node**)((sbyte*)self + 24));
 	}
 
 	internal static unsafe void RotateRight(global::std.OrderedMap* self, global::std.TreeNodeScope._Node* _Wherenode)
@@ -297,8 +281,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.Value.CZString* AsKeyPair(global::std.NodeValue* _Val)
 	{
-		global::Json.Value.CZString* key = (global::Json.Value.CZString*)_Val;
-		return key;
+		return (global::Json.Value.CZString*)_Val;
 	}
 
 	internal static unsafe global::std.OrderedMapAllocator* GetNodeAllocator(global::std.OrderedMapAllocator* self)
@@ -315,8 +298,7 @@ internal partial class Module1
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool KeyLess(global::std.KeyComparer* self, global::Json.Value.CZString* _Left, global::Json.Value.CZString* _Right)
 	{
-		bool less = eiz(_Left, _Right);
-		return less;
+		return eiz(_Left, _Right);
 	}
 
 	internal static unsafe void FreeNode(global::std.NodeStorage* self, global::std.TreeNodeScope._Node* _Ptr, uint count)
@@ -439,8 +421,7 @@ internal partial class Module1
 
 	internal static unsafe global::std.TreeNodeScope._Node* GetIteratorNode(global::std.OrderedMap.const_iterator* self)
 	{
-		global::std.TreeNodeScope._Node* _Pnode = *(global::std.TreeNodeScope._Node**)((sbyte*)self + 4);
-		return _Pnode;
+		return *(global::std.TreeNodeScope._Node**)((sbyte*)self + 4);
 	}
 
 	/// <summary>
@@ -459,42 +440,36 @@ internal partial class Module1
 			size = (int)(*(sbyte**)((sbyte*)self + 16) - *(sbyte**)((sbyte*)self + 12)) / 28;
 		}
 
-		uint result = (uint)size;
-		return result;
+		return (uint)size;
 	}
 
 	internal static unsafe global::std.RecordIterator* BeginIterator(global::std.RecordVector* self, global::std.RecordIterator* result)
 	{
 		MakeRecordIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
-		global::std.RecordIterator* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe global::std.RecordConstIterator* BeginIterator(global::std.RecordVector* self, global::std.RecordConstIterator* result)
 	{
 		MakeRecordConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
-		global::std.RecordConstIterator* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe global::std.RecordIterator* EndIterator(global::std.RecordVector* self, global::std.RecordIterator* result)
 	{
 		MakeRecordIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
-		global::std.RecordIterator* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe global::std.RecordConstIterator* EndIterator(global::std.RecordVector* self, global::std.RecordConstIterator* result)
 	{
 		MakeRecordConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
-		global::std.RecordConstIterator* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe uint GetCapacity(global::std.RecordVector* self)
 	{
-		uint capacity = GetMaxSize((global::std.StringAllocator*)((sbyte*)self + 8));
-		return capacity;
+		return GetMaxSize((global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	/// <summary>
@@ -537,8 +512,7 @@ internal partial class Module1
 	internal static unsafe global::std.basic_string* UninitFillRecords(global::std.RecordVector* self, global::std.basic_string* _Ptr, uint _Count, global::std.basic_string* _Val)
 	{
 		etm(_Ptr, (uint)_Count, _Val, (global::std.StringAllocator*)((sbyte*)self + 8));
-		global::std.basic_string* result = (global::std.basic_string*)((sbyte*)_Ptr + _Count * 28);
-		return result;
+		return (global::std.basic_string*)((sbyte*)_Ptr + _Count * 28);
 	}
 
 	/// <summary>
@@ -595,16 +569,14 @@ internal partial class Module1
 			equal = 0;
 		}
 
-		bool result = equal != 0;
-		return result;
+		return equal != 0;
 	}
 
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool SentryOk(global::std.CppStringIterator.sentry* self)
 	{
 		// The byte at +4 holds the sentry's result. Any nonzero value counts as ready.
-		bool ok = *((sbyte*)self + 4) != 0;
-		return ok;
+		return *((sbyte*)self + 4) != 0;
 	}
 
 	internal static unsafe global::std.IteratorBase* ClearIteratorState(global::std.IteratorBase* self)
@@ -646,14 +618,12 @@ internal partial class Module1
 	internal static unsafe global::std.PathArgumentPtrIteratorRef* BeginPathCopy(global::std.PathArgumentList* self, global::std.PathArgumentPtrIteratorRef* result)
 	{
 		MakePathPtrIterator(result, *(global::Json.PathArgument***)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
-		global::std.PathArgumentPtrIteratorRef* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe uint GetPathMaxSize(global::std.PathArgumentList* self)
 	{
-		uint maxSize = GetPathAllocMax((global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
-		return maxSize;
+		return GetPathAllocMax((global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe void DestroyPathRange(global::std.PathArgumentList* self, global::Json.PathArgument** _First, global::Json.PathArgument** _Last)
@@ -668,21 +638,18 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument** AllocatePathArray(global::std.PathArgumentPtrAllocator* self, uint _Count)
 	{
-		global::Json.PathArgument** block = ets(_Count, 0);
-		return block;
+		return ets(_Count, 0);
 	}
 
 	internal static unsafe global::std.PathArgumentIteratorRef* BeginPathVectorCopy(global::std.PathArgumentVector* self, global::std.PathArgumentIteratorRef* result)
 	{
 		MakePathIterator(result, *(global::Json.PathArgument**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
-		global::std.PathArgumentIteratorRef* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe uint GetPathVectorMax(global::std.PathArgumentVector* self)
 	{
-		uint maxSize = GetPathNodeMax((global::std.PathArgumentAllocator*)((sbyte*)self + 8));
-		return maxSize;
+		return GetPathNodeMax((global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe void DestroyPathVectorRange(global::std.PathArgumentVector* self, global::Json.PathArgument* _First, global::Json.PathArgument* _Last)
@@ -697,14 +664,12 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument* AllocatePathNodes(global::std.PathArgumentAllocator* self, uint _Count)
 	{
-		global::Json.PathArgument* block = ety(_Count, 0);
-		return block;
+		return ety(_Count, 0);
 	}
 
 	internal static unsafe uint GetNodeMaxCount(global::std.OrderedMap* self)
 	{
-		uint maxCount = GetNodeAllocMax((global::std.OrderedMapAllocator*)((sbyte*)self + 20));
-		return maxCount;
+		return GetNodeAllocMax((global::std.OrderedMapAllocator*)((sbyte*)self + 20));
 	}
 
 	internal static unsafe void ReleaseNodeArray(global::std.NodeArrayAllocator* self, global::std.TreeNodeScope._Node** _Ptr)
@@ -738,8 +703,7 @@ internal partial class Module1
 
 		// Elements are 4-byte pointers, so the byte difference is shifted right by 2. For example,
 		// 12 bytes apart gives 3 and -12 gives -3, both exact.
-		int distance = (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) >> 2;
-		return distance;
+		return (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) >> 2;
 	}
 
 	internal static unsafe int PathIteratorDistance(global::std.PathArgumentIterator* self, global::std.PathArgumentIterator* _Right)
@@ -750,8 +714,7 @@ internal partial class Module1
 		}
 
 		// PathArgument elements are 36 bytes apart, so 72 bytes gives 2.
-		int distance = (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) / 36;
-		return distance;
+		return (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) / 36;
 	}
 
 	internal static unsafe global::std.PathArgumentPtrIteratorRef* MakePathPtrIterator(global::std.PathArgumentPtrIteratorRef* self, global::Json.PathArgument** _Ptr, global::std._Container_base_aux* _Pvector)
@@ -791,8 +754,7 @@ internal partial class Module1
 		}
 
 		// Records are 28 bytes apart, so 84 bytes gives 3.
-		int distance = (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) / 28;
-		return distance;
+		return (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) / 28;
 	}
 
 	internal static unsafe global::std.RecordIterator* MakeRecordIterator(global::std.RecordIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
@@ -820,8 +782,7 @@ internal partial class Module1
 			count = 1u;
 		}
 
-		uint result = count;
-		return result;
+		return count;
 	}
 
 	internal static unsafe uint GetPathNodeMax(global::std.PathArgumentAllocator* self)
@@ -839,8 +800,7 @@ internal partial class Module1
 			count = 1u;
 		}
 
-		uint result = count;
-		return result;
+		return count;
 	}
 
 	internal static unsafe uint GetNodeAllocMax(global::std.OrderedMapAllocator* self)
@@ -856,14 +816,12 @@ internal partial class Module1
 			count = 1u;
 		}
 
-		uint result = count;
-		return result;
+		return count;
 	}
 
 	internal static unsafe global::std.TreeNodeScope._Node* AllocateNodes(global::std.NodeStorage* self, uint _Count)
 	{
-		global::std.TreeNodeScope._Node* block = euf(_Count, 0);
-		return block;
+		return euf(_Count, 0);
 	}
 
 	internal static unsafe void ReleaseNodeSlots(global::std.NodeArrayAllocator* self, global::std.TreeNodeScope._Node** _Ptr, global::std.TreeNodeScope._Node** _Val)
@@ -874,22 +832,19 @@ internal partial class Module1
 	internal static unsafe global::std.PathArgumentPtrIteratorRef* AdvancePathPtrIterator(global::std.PathArgumentPtrIteratorRef* self, int _Off)
 	{
 		OffsetPathPtrIterator((global::std.PathArgumentPtrIterator*)self, _Off);
-		global::std.PathArgumentPtrIteratorRef* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std.PathArgumentIteratorRef* AdvancePathIterator(global::std.PathArgumentIteratorRef* self, int _Off)
 	{
 		OffsetPathIterator((global::std.PathArgumentIterator*)self, _Off);
-		global::std.PathArgumentIteratorRef* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std.RecordIterator* AdvanceRecordIterator(global::std.RecordIterator* self, int _Off)
 	{
 		OffsetRecordConstIterator((global::std.RecordConstIterator*)self, _Off);
-		global::std.RecordIterator* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std.PathArgumentPtrIterator* OffsetPathPtrIterator(global::std.PathArgumentPtrIterator* self, int _Off)
@@ -907,8 +862,7 @@ internal partial class Module1
 		}
 
 		*(sbyte**)((sbyte*)self + 4) = *(sbyte**)((sbyte*)self + 4) + _Off * 4;
-		global::std.PathArgumentPtrIterator* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std.PathArgumentIterator* OffsetPathIterator(global::std.PathArgumentIterator* self, int _Off)
@@ -925,8 +879,7 @@ internal partial class Module1
 		}
 
 		*(sbyte**)((sbyte*)self + 4) = *(sbyte**)((sbyte*)self + 4) + (_Off * 36);
-		global::std.PathArgumentIterator* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std.RecordConstIterator* OffsetRecordConstIterator(global::std.RecordConstIterator* self, int _Off)
@@ -943,8 +896,7 @@ internal partial class Module1
 		}
 
 		*(sbyte**)((sbyte*)self + 4) = *(sbyte**)((sbyte*)self + 4) + (_Off * 28);
-		global::std.RecordConstIterator* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe void SwapCharPointers(sbyte** _Left, sbyte** _Right)
@@ -984,8 +936,7 @@ internal partial class Module1
 			smaller = _Left;
 		}
 
-		uint* result = smaller;
-		return result;
+		return smaller;
 	}
 
 	internal static unsafe void SwapCommentPointers(global::Json.Value.CommentInfo** _Left, global::Json.Value.CommentInfo** _Right)
@@ -1025,8 +976,7 @@ internal partial class Module1
 			inRange = 0;
 		}
 
-		bool result = inRange != 0;
-		return result;
+		return inRange != 0;
 	}
 
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1042,8 +992,7 @@ internal partial class Module1
 			inRange = 0;
 		}
 
-		bool result = inRange != 0;
-		return result;
+		return inRange != 0;
 	}
 
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1059,8 +1008,7 @@ internal partial class Module1
 			inRange = 0;
 		}
 
-		bool result = inRange != 0;
-		return result;
+		return inRange != 0;
 	}
 
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1076,20 +1024,17 @@ internal partial class Module1
 			inRange = 0;
 		}
 
-		bool result = inRange != 0;
-		return result;
+		return inRange != 0;
 	}
 
 	internal static unsafe global::std.basic_string* UninitCopyRecords(global::std.RecordVector* self, global::std.RecordConstIterator _First, global::std.RecordConstIterator _Last, global::std.basic_string* _Ptr)
 	{
-		global::std.basic_string* result = euo(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
-		return result;
+		return euo(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.basic_string* UninitCopyRecordIters(global::std.RecordVector* self, global::std.RecordIterator _First, global::std.RecordIterator _Last, global::std.basic_string* _Ptr)
 	{
-		global::std.basic_string* result = eup(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
-		return result;
+		return eup(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe void DestroyNodeStorage(global::std.TreeNodeScope._Node* _Ptr)
@@ -1099,8 +1044,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument** UninitCopyPathArgs(global::std.PathArgumentList* self, global::Json.PathArgument** _First, global::Json.PathArgument** _Last, global::Json.PathArgument** _Ptr)
 	{
-		global::Json.PathArgument** result = euv(_First, _Last, _Ptr, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
-		return result;
+		return euv(_First, _Last, _Ptr, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.StorageAccessor* GetPathAllocatorRef(global::std.StorageAccessor* self, global::std.PathArgumentPtrAllocator* other)
@@ -1110,8 +1054,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument* UninitCopyPathVector(global::std.PathArgumentVector* self, global::Json.PathArgument* _First, global::Json.PathArgument* _Last, global::Json.PathArgument* _Ptr)
 	{
-		global::Json.PathArgument* result = evb(_First, _Last, _Ptr, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
-		return result;
+		return evb(_First, _Last, _Ptr, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.StorageAccessor* GetPathNodeAllocRef(global::std.StorageAccessor* self, global::std.PathArgumentAllocator* other)
@@ -1133,8 +1076,7 @@ internal partial class Module1
 
 	internal static unsafe global::std.basic_string* UninitCopyRecordPtrs(global::std.RecordVector* self, global::std.basic_string* _First, global::std.basic_string* _Last, global::std.basic_string* _Ptr)
 	{
-		global::std.basic_string* result = evh(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
-		return result;
+		return evh(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.NodeStorage* GetNodeStorageRef(global::std.NodeStorage* self, global::std.OrderedMapAllocator* other)
@@ -1171,8 +1113,7 @@ internal partial class Module1
 			delete(node);
 		}
 
-		void* result = (void*)node;
-		return result;
+		return (void*)node;
 	}
 
 	internal static unsafe void DestroyNodeValue(global::std.TreeNodeScope._Node* node)
@@ -1187,8 +1128,7 @@ internal partial class Module1
 	internal static unsafe global::std.OrderedMap.const_iterator* BeginListIterator(global::std.OrderedMap* self, global::std.OrderedMap.const_iterator* result)
 	{
 		InitListIterator(result, *GetHeaderLeftSlot(self), self);
-		global::std.OrderedMap.const_iterator* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	/// <summary>
@@ -1197,20 +1137,17 @@ internal partial class Module1
 	internal static unsafe global::std.OrderedMap.const_iterator* EndListIterator(global::std.OrderedMap* self, global::std.OrderedMap.const_iterator* result)
 	{
 		InitListIterator(result, *(global::std.TreeNodeScope._Node**)((sbyte*)self + 24), self);
-		global::std.OrderedMap.const_iterator* iterator = result;
-		return iterator;
+		return result;
 	}
 
 	internal static unsafe global::std.bidirectional_iterator_tag* GetBidirectionalTag(global::std.bidirectional_iterator_tag* self, global::std.OrderedMap.iterator* iterator)
 	{
-		global::std.bidirectional_iterator_tag* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std._Scalar_ptr_iterator_tag GetScalarPtrTag(global::Json.PathArgument*** first, global::Json.PathArgument*** last)
 	{
-		global::std._Scalar_ptr_iterator_tag tag = default(global::std._Scalar_ptr_iterator_tag);
-		return tag;
+		return default(global::std._Scalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe void FillPathRange(global::Json.PathArgument** _First, uint _Count, global::Json.PathArgument** _Val, global::std.PathArgumentPtrAllocator* allocator, global::std._Scalar_ptr_iterator_tag scalarTag, global::std._Range_checked_iterator_tag checkedTag)
@@ -1220,8 +1157,7 @@ internal partial class Module1
 
 	internal static unsafe global::std._Nonscalar_ptr_iterator_tag GetNonscalarPtrTag(global::Json.PathArgument** first, global::Json.PathArgument** last)
 	{
-		global::std._Nonscalar_ptr_iterator_tag tag = default(global::std._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(global::std._Nonscalar_ptr_iterator_tag);
 	}
 
 	/// <summary>
@@ -1234,8 +1170,7 @@ internal partial class Module1
 	internal static unsafe global::Json.PathArgument** GetUncheckedPathBase(global::Json.PathArgument*** _It)
 	{
 		global::std._Unchanged_checked_iterator_base_type_tag tag = default(global::std._Unchanged_checked_iterator_base_type_tag);
-		global::Json.PathArgument** result = euw(_It, tag);
-		return result;
+		return euw(_It, tag);
 	}
 
 	/// <summary>
@@ -1253,13 +1188,11 @@ internal partial class Module1
 
 	internal static unsafe global::std.random_access_iterator_tag* GetRandomAccessTag(global::std.random_access_iterator_tag* self, global::Json.PathArgument*** first, global::Json.PathArgument*** last)
 	{
-		global::std.random_access_iterator_tag* result = self;
-		return result;
+		return self;
 	}
 
 	internal static unsafe global::std._Undefined_move_tag GetUndefinedMoveTag(global::Json.PathArgument*** iterator)
 	{
-		global::std._Undefined_move_tag tag = default(global::std._Undefined_move_tag);
-		return tag;
+		return default(global::std._Undefined_move_tag);
 	}
 }

@@ -19,8 +19,7 @@ internal partial class Module1
 
     internal static unsafe std.random_access_iterator_tag* PassThroughRandomTag(std.random_access_iterator_tag* self, HWND__*** first, HWND__*** last)
     {
-        std.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
 
@@ -161,16 +160,14 @@ internal partial class Module1
     {
         fqb((NativeRecordFg*)self, (NativeRecordFg*)other);
         AssignChildWindowTail((ChildWindowTail*)((nint)self + 28), (ChildWindowTail*)((nint)other + 28));
-        CHILDWNDINFO* result = self;
-        return result;
+        return self;
     }
 
 
     internal static unsafe ChildWindowTail* AssignChildWindowTail(ChildWindowTail* self, ChildWindowTail* other)
     {
         des((ChildWindowTailBase*)self, (ChildWindowTailBase*)other);
-        ChildWindowTail* result = self;
-        return result;
+        return self;
     }
 
 
@@ -200,8 +197,7 @@ internal partial class Module1
 
     internal static unsafe CString* UnwrapElementIterator(CString** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        CString* result = *_It;
-        return result;
+        return *_It;
     }
 
 
@@ -217,15 +213,13 @@ internal partial class Module1
             _Dest = (CString*)((nint)_Dest + 4);
             _First = (CString*)((nint)_First + 4);
         }
-        CString* result = _Dest;
-        return result;
+        return _Dest;
     }
 
 
     internal static unsafe CHILDWNDINFO* UnwrapChildWindowIterator(CHILDWNDINFO** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        CHILDWNDINFO* result = *_It;
-        return result;
+        return *_It;
     }
 
 
@@ -237,36 +231,31 @@ internal partial class Module1
             _Dest = (CHILDWNDINFO*)((nint)_Dest + 60);
             _First = (CHILDWNDINFO*)((nint)_First + 60);
         }
-        CHILDWNDINFO* result = _Dest;
-        return result;
+        return _Dest;
     }
 
 
     internal static unsafe HWND__** UnwrapIterator(HWND__*** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        HWND__** result = *_It;
-        return result;
+        return *_It;
     }
 
 
     internal static unsafe CString* MoveElementsAllocated(CString* _First, CString* _Last, CString* _Dest, CStringAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        CString* result = dfm(_First, _Last, _Dest, _Al);
-        return result;
+        return dfm(_First, _Last, _Dest, _Al);
     }
 
 
     internal static unsafe CHILDWNDINFO* MoveChildWindowsAllocated(CHILDWNDINFO* _First, CHILDWNDINFO* _Last, CHILDWNDINFO* _Dest, ChildWindowInfoAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        CHILDWNDINFO* result = dfo(_First, _Last, _Dest, _Al);
-        return result;
+        return dfo(_First, _Last, _Dest, _Al);
     }
 
 
     internal static unsafe HWND__** MoveScalarsAllocated(HWND__** _First, HWND__** _Last, HWND__** _Dest, WindowHandleAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        HWND__** result = dfq(_First, _Last, _Dest, _Al);
-        return result;
+        return dfq(_First, _Last, _Dest, _Al);
     }
 
 
@@ -282,8 +271,7 @@ internal partial class Module1
         {
             memmove_s(start, (uint)(count * 4), _First, (uint)(count * 4));
         }
-        HWND__** result = start;
-        return result;
+        return start;
     }
 
 
@@ -313,8 +301,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* result = self;
-        return result;
+        return self;
     }
 
 
@@ -325,15 +312,13 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* result = self;
-        return result;
+        return self;
     }
 
 
     internal static unsafe std.random_access_iterator_tag* PassThroughRandomTag(std.random_access_iterator_tag* self, HWND__*** iterator)
     {
-        std.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
 
@@ -350,8 +335,7 @@ internal partial class Module1
             _Dest = (CString*)((nint)_Dest - 4);
             fqo(_Dest, _Last);
         }
-        CString* result = _Dest;
-        return result;
+        return _Dest;
     }
 
 
@@ -363,8 +347,7 @@ internal partial class Module1
             _Dest = (CHILDWNDINFO*)((nint)_Dest - 60);
             AssignChildWindowInfo(_Dest, _Last);
         }
-        CHILDWNDINFO* result = _Dest;
-        return result;
+        return _Dest;
     }
 
 
@@ -401,8 +384,7 @@ internal partial class Module1
 
     internal static unsafe std._Container_base_aux* GetContainerBase(std._Aux_cont* self)
     {
-        std._Container_base_aux* result = *(std._Container_base_aux**)self;
-        return result;
+        return *(std._Container_base_aux**)self;
     }
 
 
@@ -436,8 +418,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* PlacementNew(uint size, void* _Where)
     {
-        void* result = _Where;
-        return result;
+        return _Where;
     }
 
 
@@ -478,8 +459,7 @@ internal partial class Module1
         {
             equal = false;
         }
-        bool result = equal;
-        return result;
+        return equal;
     }
 
 
@@ -495,22 +475,19 @@ internal partial class Module1
         {
             valid = false;
         }
-        bool result = valid;
-        return result;
+        return valid;
     }
 
 
     internal static int abs(int _X)
     {
-        int result = labs(_X);
-        return result;
+        return labs(_X);
     }
 
 
     internal static unsafe int GetClassName(HWND__* hWnd, char* lpClassName, int nMaxCount)
     {
-        int result = GetClassNameW(hWnd, lpClassName, nMaxCount);
-        return result;
+        return GetClassNameW(hWnd, lpClassName, nMaxCount);
     }
 
 
@@ -522,8 +499,7 @@ internal partial class Module1
 
     internal static unsafe int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
     {
-        int result = SendMessageW(hWnd, Msg, wParam, lParam);
-        return result;
+        return SendMessageW(hWnd, Msg, wParam, lParam);
     }
 
 
@@ -532,8 +508,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe UIManager* AssignUIManager(UIManager* self, UIManager* other)
     {
-        UIManager* result = self;
-        return result;
+        return self;
     }
 
 
@@ -544,8 +519,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* result = self;
-        return result;
+        return self;
     }
 
 
@@ -581,15 +555,13 @@ internal partial class Module1
 
     internal static unsafe MessageControl* CreateMessageControl()
     {
-        MessageControl* result = dgo();
-        return result;
+        return dgo();
     }
 
 
     internal static unsafe MessageControl* GetMessageControlPointer(MessageControlHolder* self)
     {
-        MessageControl* result = *(MessageControl**)self;
-        return result;
+        return *(MessageControl**)self;
     }
 
 
@@ -623,8 +595,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* result = self;
-        return result;
+        return self;
     }
 
 
@@ -690,8 +661,7 @@ internal partial class Module1
         {
             locked = false;
         }
-        bool result = locked;
-        return result;
+        return locked;
     }
 
 
@@ -814,15 +784,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsStringBufferEmpty(StringBufferHolder* self)
     {
-        bool result = IsContainerEmpty((ContainerCore*)self);
-        return result;
+        return IsContainerEmpty((ContainerCore*)self);
     }
 
 
     internal static unsafe basic_string* GetStringBufferData(StringBufferHolder* self)
     {
-        basic_string* result = djz((ContainerCore*)self);
-        return result;
+        return djz((ContainerCore*)self);
     }
 
 
@@ -889,8 +857,7 @@ internal partial class Module1
         {
             empty = false;
         }
-        bool result = empty;
-        return result;
+        return empty;
     }
 
 
@@ -906,8 +873,7 @@ internal partial class Module1
         {
             empty = false;
         }
-        bool result = empty;
-        return result;
+        return empty;
     }
 
 
@@ -941,8 +907,7 @@ internal partial class Module1
         {
             empty = false;
         }
-        bool result = empty;
-        return result;
+        return empty;
     }
 
 
@@ -985,8 +950,7 @@ internal partial class Module1
 
     internal static unsafe basic_string* AllocateStringBuffer(StringAllocator* self, uint _Count)
     {
-        basic_string* result = dlp(_Count, null);
-        return result;
+        return dlp(_Count, null);
     }
 
 
@@ -1008,8 +972,7 @@ internal partial class Module1
     internal static unsafe DequeStorage* InitDequeFromContainer(ContainerCore* self, DequeStorage* storage)
     {
         InitDequeOffset(storage, unchecked((uint)(*(int*)((nint)self + 24))), (std._Container_base_aux*)self);
-        DequeStorage* result = storage;
-        return result;
+        return storage;
     }
 
 
@@ -1027,8 +990,7 @@ internal partial class Module1
 
     internal static unsafe basic_string* GetDequeStorage(DequeStorage* self)
     {
-        basic_string* result = dlg((DequeIterator*)self);
-        return result;
+        return dlg((DequeIterator*)self);
     }
 
 
@@ -1050,15 +1012,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint GetContainerCapacity(ContainerCore* self)
     {
-        uint result = GetMaxSize((StringAllocator*)((nint)self + 12));
-        return result;
+        return GetMaxSize((StringAllocator*)((nint)self + 12));
     }
 
 
     internal static unsafe basic_string** AllocatePointerArray(PointerArrayAllocator* self, uint _Count)
     {
-        basic_string** result = dlz(_Count, null);
-        return result;
+        return dlz(_Count, null);
     }
 
 
@@ -1085,8 +1045,7 @@ internal partial class Module1
         {
             size = 1u;
         }
-        uint result = size;
-        return result;
+        return size;
     }
 
 
@@ -1179,8 +1138,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* result = self;
-        return result;
+        return self;
     }
 
 
@@ -1191,8 +1149,7 @@ internal partial class Module1
         {
             delete(self);
         }
-        void* result = self;
-        return result;
+        return self;
     }
 
 
@@ -1207,8 +1164,7 @@ internal partial class Module1
 
     internal static unsafe DradeLor.CSqliteHandle* GetSqliteHandle(SqliteHandleHolder* self)
     {
-        DradeLor.CSqliteHandle* result = *(DradeLor.CSqliteHandle**)self;
-        return result;
+        return *(DradeLor.CSqliteHandle**)self;
     }
 
 
@@ -1267,15 +1223,13 @@ internal partial class Module1
 
     internal static unsafe basic_string** UnwrapStringIterator(basic_string*** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        basic_string** result = *_It;
-        return result;
+        return *_It;
     }
 
 
     internal static unsafe std.random_access_iterator_tag* PassThroughRandomTag(std.random_access_iterator_tag* self, basic_string*** iterator)
     {
-        std.random_access_iterator_tag* result = self;
-        return result;
+        return self;
     }
 
 
@@ -1292,8 +1246,7 @@ internal partial class Module1
 
     internal static unsafe int DeleteFile(char* lpFileName)
     {
-        int result = DeleteFileW(lpFileName);
-        return result;
+        return DeleteFileW(lpFileName);
     }
 
 
@@ -1324,8 +1277,7 @@ internal partial class Module1
     internal static unsafe Json.Features* InitFeatures(Json.Features* self)
     {
         ResetFeatures(self);
-        Json.Features* result = self;
-        return result;
+        return self;
     }
 
 
