@@ -38,11 +38,11 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dfg(CHILDWNDINFO* A0, CHILDWNDINFO* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe CString* dfm(CString* A0, CString* A1, CString* A2, CStringAllocator* A3);
+	internal static extern unsafe CString* UninitializedCopy(CString* A0, CString* A1, CString* A2, CStringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe CHILDWNDINFO* dfo(CHILDWNDINFO* A0, CHILDWNDINFO* A1, CHILDWNDINFO* A2, ChildWindowInfoAllocator* A3);
+	internal static extern unsafe CHILDWNDINFO* UninitializedCopy(CHILDWNDINFO* A0, CHILDWNDINFO* A1, CHILDWNDINFO* A2, ChildWindowInfoAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe HWND__** dfq(HWND__** A0, HWND__** A1, HWND__** A2, WindowHandleAllocator* A3);
+	internal static extern unsafe HWND__** UninitializedCopy(HWND__** A0, HWND__** A1, HWND__** A2, WindowHandleAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void* dfv(std._Iterator_base_aux* A0);
 	[DllImport("DradeLor.dll")]
@@ -68,11 +68,11 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe std.basic_string* dlg(DequeIterator* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string* dlp(uint A0, void* A1);
+	internal static extern unsafe std.basic_string* AllocateStrings(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dlq(std.basic_string* A0, std.basic_string* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string** dlz(uint A0, void* A1);
+	internal static extern unsafe std.basic_string** AllocateStringPointers(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void dmq(std.basic_string** A0, uint A1, std.basic_string** A2);
 	[DllImport("DradeLor.dll")]
@@ -107,7 +107,7 @@ internal partial class Module1
 	internal static extern unsafe void dvj(ValuePointerAllocator* A0, ValuePointerAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool eiz(Json.Value.CZString* A0, Json.Value.CZString* A1);
+	internal static extern unsafe bool CZStringLess(Json.Value.CZString* A0, Json.Value.CZString* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void ejf(Json.Value* A0, Json.Value* A1);
 	[DllImport("DradeLor.dll")]
@@ -131,37 +131,37 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe std.TreeNodeScope._Node* erm(std.OrderedMap* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void etk(Json.PathArgument* A0, uint A1, Json.PathArgument* A2, std.PathArgumentAllocator* A3);
+	internal static extern unsafe void UninitializedFillN(Json.PathArgument* A0, uint A1, Json.PathArgument* A2, std.PathArgumentAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void etm(std.basic_string* A0, uint A1, std.basic_string* A2, std.StringAllocator* A3);
+	internal static extern unsafe void UninitializedFillN(std.basic_string* A0, uint A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void etn(Json.PathArgument** A0, Json.PathArgument** A1, std.PathArgumentPtrAllocator* A2);
+	internal static extern unsafe void DestroyAllocatedRange(Json.PathArgument** A0, Json.PathArgument** A1, std.PathArgumentPtrAllocator* A2);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument** ets(uint A0, int A1);
+	internal static extern unsafe Json.PathArgument** AllocatePathArgumentPointers(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ett(Json.PathArgument* A0, Json.PathArgument* A1, std.PathArgumentAllocator* A2);
+	internal static extern unsafe void DestroyAllocatedRange(Json.PathArgument* A0, Json.PathArgument* A1, std.PathArgumentAllocator* A2);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument* ety(uint A0, int A1);
+	internal static extern unsafe Json.PathArgument* AllocatePathArguments(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.TreeNodeScope._Node* euf(uint A0, int A1);
+	internal static extern unsafe std.TreeNodeScope._Node* AllocateTreeNodes(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string* euo(std.RecordConstIterator A0, std.RecordConstIterator A1, std.basic_string* A2, std.StringAllocator* A3);
+	internal static extern unsafe std.basic_string* UninitializedCopy(std.RecordConstIterator A0, std.RecordConstIterator A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string* eup(std.RecordIterator A0, std.RecordIterator A1, std.basic_string* A2, std.StringAllocator* A3);
+	internal static extern unsafe std.basic_string* UninitializedCopy(std.RecordIterator A0, std.RecordIterator A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument** euv(Json.PathArgument** A0, Json.PathArgument** A1, Json.PathArgument** A2, std.PathArgumentPtrAllocator* A3);
+	internal static extern unsafe Json.PathArgument** UninitializedCopy(Json.PathArgument** A0, Json.PathArgument** A1, Json.PathArgument** A2, std.PathArgumentPtrAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument** euw(Json.PathArgument*** A0, std._Unchanged_checked_iterator_base_type_tag A1);
+	internal static extern unsafe Json.PathArgument** CheckedBase(Json.PathArgument*** A0, std._Unchanged_checked_iterator_base_type_tag A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe Json.PathArgument* evb(Json.PathArgument* A0, Json.PathArgument* A1, Json.PathArgument* A2, std.PathArgumentAllocator* A3);
+	internal static extern unsafe Json.PathArgument* UninitializedCopy(Json.PathArgument* A0, Json.PathArgument* A1, Json.PathArgument* A2, std.PathArgumentAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string* evh(std.basic_string* A0, std.basic_string* A1, std.basic_string* A2, std.StringAllocator* A3);
+	internal static extern unsafe std.basic_string* UninitializedCopy(std.basic_string* A0, std.basic_string* A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void evz(Json.PathArgument** A0, uint A1, Json.PathArgument** A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fbj(CServiceEventSelect* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fca(std.SockPackListBase* A0);
+	internal static extern unsafe void DestroyContainerBase(std.SockPackListBase* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fcb(std.SockPackAllocator* A0, std.SockPackAllocator* A1);
 	[DllImport("DradeLor.dll")]
@@ -171,19 +171,19 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void* fdz(std.TlvVector* A0, uint A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fen(std.TlvVectorBase* A0);
+	internal static extern unsafe void DestroyContainerBase(std.TlvVectorBase* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void feo(std.TlvAllocator* A0, std.TlvAllocator* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fev();
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ffl(tag_TLV* A0, uint A1, tag_TLV* A2, std.TlvAllocator* A3);
+	internal static extern unsafe void UninitializedFillN(tag_TLV* A0, uint A1, tag_TLV* A2, std.TlvAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ffm(tag_TLV* A0, tag_TLV* A1, std.TlvAllocator* A2);
+	internal static extern unsafe void DestroyAllocatedRange(tag_TLV* A0, tag_TLV* A1, std.TlvAllocator* A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe tag_TLV* ffr(uint A0, void* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe tag_TLV* ffx(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.TlvAllocator* A3);
+	internal static extern unsafe tag_TLV* UninitializedCopy(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.TlvAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fgg(tag_TLV* A0, tag_TLV* A1);
 	[DllImport("DradeLor.dll")]
@@ -250,19 +250,19 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe int fqj(CString* A0, char* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe sbyte* fqm(ATL.CSimpleStringT* A0);
+	internal static extern unsafe sbyte* CStringGetString(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fqo(CString* A0, char* A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fqo(CString* A0, CString* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqp(ATL.CSimpleStringT* A0, int A1);
+	internal static extern unsafe void CStringReleaseBufferSetLength(ATL.CSimpleStringT* A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe int fqq(ATL.CSimpleStringT* A0);
+	internal static extern unsafe int CStringGetLength(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe char* fqr(ATL.CSimpleStringT* A0, int A1);
+	internal static extern unsafe char* CStringGetBuffer(ATL.CSimpleStringT* A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqs(ATL.CSimpleStringT* A0);
+	internal static extern unsafe void CStringEmpty(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fqt(std.basic_string* A0, sbyte* A1);
 	[DllImport("DradeLor.dll")]

@@ -80,10 +80,10 @@ internal partial class Module1 {
         if (pDoc != null) {
             fqo((CString*)markup, pDoc);
         } else {
-            fqs((ATL.CSimpleStringT*)markup);
+            CStringEmpty((ATL.CSimpleStringT*)markup);
         }
 
-        fqs((ATL.CSimpleStringT*)((nint)markup + 4));
+        CStringEmpty((ATL.CSimpleStringT*)((nint)markup + 4));
         return fkt(markup);
     }
 
@@ -92,7 +92,7 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LoadDocument(CMarkup* markup, CString* strDoc) {
         fqo((CString*)markup, strDoc);
-        fqs((ATL.CSimpleStringT*)((nint)markup + 4));
+        CStringEmpty((ATL.CSimpleStringT*)((nint)markup + 4));
         return fkt(markup);
     }
 
@@ -321,22 +321,22 @@ internal partial class Module1 {
         int insertLength;
         char* buffer;
         int allocLength, newLength;
-        int oldLength = fqq((ATL.CSimpleStringT*)markup);
-        insertLength = fqq((ATL.CSimpleStringT*)strInsert);
+        int oldLength = CStringGetLength((ATL.CSimpleStringT*)markup);
+        insertLength = CStringGetLength((ATL.CSimpleStringT*)strInsert);
         newLength = insertLength + oldLength - nReplace;
-        int capacity = *(int*)((nint)fqm((ATL.CSimpleStringT*)markup) - 16 + 8);
+        int capacity = *(int*)((nint)CStringGetString((ATL.CSimpleStringT*)markup) - 16 + 8);
         allocLength = newLength;
         if (newLength > capacity) {
             allocLength = allocLength + (allocLength / 2 + 128);
         }
 
-        buffer = fqr((ATL.CSimpleStringT*)markup, allocLength + allocLength / 100);
+        buffer = CStringGetBuffer((ATL.CSimpleStringT*)markup, allocLength + allocLength / 100);
         if (insertLength != nReplace && nLeft + nReplace < oldLength) {
             memmove((void*)((nint)buffer + (nLeft + insertLength) * 2), (void*)((nint)buffer + (nLeft + nReplace) * 2), (uint)((oldLength - nLeft - nReplace) * 2));
         }
 
-        memcpy((void*)((nint)buffer + nLeft * 2), (void*)fqm((ATL.CSimpleStringT*)strInsert), (uint)(insertLength * 2));
-        fqp((ATL.CSimpleStringT*)markup, newLength);
+        memcpy((void*)((nint)buffer + nLeft * 2), (void*)CStringGetString((ATL.CSimpleStringT*)strInsert), (uint)(insertLength * 2));
+        CStringReleaseBufferSetLength((ATL.CSimpleStringT*)markup, newLength);
     }
 
 

@@ -76,7 +76,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyListNodes(std.SockPackListNodes* d)
     {
-        fca((std.SockPackListBase*)d);
+        DestroyContainerBase((std.SockPackListBase*)d);
     }
 
     internal static unsafe std.SockPackList.iterator* ListBegin(std.SockPackList* d, std.SockPackList.iterator* where)
@@ -376,7 +376,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyTlvVectorWrapper(std.TlvVectorValue* d)
     {
-        fen((std.TlvVectorBase*)d);
+        DestroyContainerBase((std.TlvVectorBase*)d);
     }
 
     internal static unsafe uint TlvCapacity(std.TlvVector* d)
@@ -447,7 +447,7 @@ internal partial class Module1
 
     internal static unsafe tag_TLV* FillTlvRange(std.TlvVector* d, tag_TLV* _Ptr, uint _Count, tag_TLV* _Val)
     {
-        ffl(_Ptr, _Count, _Val, (std.TlvAllocator*)((byte*)d + 8));
+        UninitializedFillN(_Ptr, _Count, _Val, (std.TlvAllocator*)((byte*)d + 8));
         return (tag_TLV*)((byte*)_Ptr + (int)(_Count * 8u));
     }
 
@@ -474,7 +474,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyTlvRange(std.TlvVector* d, tag_TLV* _First, tag_TLV* _Last)
     {
-        ffm(_First, _Last, (std.TlvAllocator*)((byte*)d + 8));
+        DestroyAllocatedRange(_First, _Last, (std.TlvAllocator*)((byte*)d + 8));
     }
 
     internal static unsafe void DeallocateTlv(std.TlvAllocator* d, tag_TLV* _Ptr, uint __unnamed001)
@@ -595,7 +595,7 @@ internal partial class Module1
 
     internal static unsafe tag_TLV* CopyTlvRange(std.TlvVector* d, tag_TLV* _First, tag_TLV* _Last, tag_TLV* _Ptr)
     {
-        return ffx(_First, _Last, _Ptr, (std.TlvAllocator*)((byte*)d + 8));
+        return UninitializedCopy(_First, _Last, _Ptr, (std.TlvAllocator*)((byte*)d + 8));
     }
 
     internal static unsafe std.StorageAccessor* InitStorageAccessor(std.StorageAccessor* d, std.TlvAllocator* other)
@@ -845,7 +845,7 @@ internal partial class Module1
 
     internal static unsafe CMarkup.FilePathString* CreateFilePathString(CMarkup.FilePathString* d, CString* s)
     {
-        *(sbyte**)d = fqm((ATL.CSimpleStringT*)s);
+        *(sbyte**)d = CStringGetString((ATL.CSimpleStringT*)s);
         return d;
     }
 

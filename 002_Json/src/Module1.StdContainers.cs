@@ -6,7 +6,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::Json.PathArgument* FillPathArguments(global::std.PathArgumentVector* self, global::Json.PathArgument* _Ptr, uint _Count, global::Json.PathArgument* _Val)
 	{
-		etk(_Ptr, (uint)_Count, _Val, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
+		UninitializedFillN(_Ptr, (uint)_Count, _Val, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 		return (global::Json.PathArgument*)((sbyte*)_Ptr + _Count * 36);
 	}
 
@@ -298,7 +298,7 @@ internal partial class Module1
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool KeyLess(global::std.KeyComparer* self, global::Json.Value.CZString* _Left, global::Json.Value.CZString* _Right)
 	{
-		return eiz(_Left, _Right);
+		return CZStringLess(_Left, _Right);
 	}
 
 	internal static unsafe void FreeNode(global::std.NodeStorage* self, global::std.TreeNodeScope._Node* _Ptr, uint count)
@@ -511,7 +511,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::std.basic_string* UninitFillRecords(global::std.RecordVector* self, global::std.basic_string* _Ptr, uint _Count, global::std.basic_string* _Val)
 	{
-		etm(_Ptr, (uint)_Count, _Val, (global::std.StringAllocator*)((sbyte*)self + 8));
+		UninitializedFillN(_Ptr, (uint)_Count, _Val, (global::std.StringAllocator*)((sbyte*)self + 8));
 		return (global::std.basic_string*)((sbyte*)_Ptr + _Count * 28);
 	}
 
@@ -628,7 +628,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyPathRange(global::std.PathArgumentList* self, global::Json.PathArgument** _First, global::Json.PathArgument** _Last)
 	{
-		etn(_First, _Last, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
+		DestroyAllocatedRange(_First, _Last, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe void FreePathArray(global::std.PathArgumentPtrAllocator* self, global::Json.PathArgument** _Ptr, uint count)
@@ -638,7 +638,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument** AllocatePathArray(global::std.PathArgumentPtrAllocator* self, uint _Count)
 	{
-		return ets(_Count, 0);
+		return AllocatePathArgumentPointers(_Count, 0);
 	}
 
 	internal static unsafe global::std.PathArgumentIteratorRef* BeginPathVectorCopy(global::std.PathArgumentVector* self, global::std.PathArgumentIteratorRef* result)
@@ -654,7 +654,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyPathVectorRange(global::std.PathArgumentVector* self, global::Json.PathArgument* _First, global::Json.PathArgument* _Last)
 	{
-		ett(_First, _Last, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
+		DestroyAllocatedRange(_First, _Last, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe void FreePathNodes(global::std.PathArgumentAllocator* self, global::Json.PathArgument* _Ptr, uint count)
@@ -664,7 +664,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument* AllocatePathNodes(global::std.PathArgumentAllocator* self, uint _Count)
 	{
-		return ety(_Count, 0);
+		return AllocatePathArguments(_Count, 0);
 	}
 
 	internal static unsafe uint GetNodeMaxCount(global::std.OrderedMap* self)
@@ -821,7 +821,7 @@ internal partial class Module1
 
 	internal static unsafe global::std.TreeNodeScope._Node* AllocateNodes(global::std.NodeStorage* self, uint _Count)
 	{
-		return euf(_Count, 0);
+		return AllocateTreeNodes(_Count, 0);
 	}
 
 	internal static unsafe void ReleaseNodeSlots(global::std.NodeArrayAllocator* self, global::std.TreeNodeScope._Node** _Ptr, global::std.TreeNodeScope._Node** _Val)
@@ -1029,12 +1029,12 @@ internal partial class Module1
 
 	internal static unsafe global::std.basic_string* UninitCopyRecords(global::std.RecordVector* self, global::std.RecordConstIterator _First, global::std.RecordConstIterator _Last, global::std.basic_string* _Ptr)
 	{
-		return euo(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
+		return UninitializedCopy(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.basic_string* UninitCopyRecordIters(global::std.RecordVector* self, global::std.RecordIterator _First, global::std.RecordIterator _Last, global::std.basic_string* _Ptr)
 	{
-		return eup(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
+		return UninitializedCopy(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe void DestroyNodeStorage(global::std.TreeNodeScope._Node* _Ptr)
@@ -1044,7 +1044,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument** UninitCopyPathArgs(global::std.PathArgumentList* self, global::Json.PathArgument** _First, global::Json.PathArgument** _Last, global::Json.PathArgument** _Ptr)
 	{
-		return euv(_First, _Last, _Ptr, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
+		return UninitializedCopy(_First, _Last, _Ptr, (global::std.PathArgumentPtrAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.StorageAccessor* GetPathAllocatorRef(global::std.StorageAccessor* self, global::std.PathArgumentPtrAllocator* other)
@@ -1054,7 +1054,7 @@ internal partial class Module1
 
 	internal static unsafe global::Json.PathArgument* UninitCopyPathVector(global::std.PathArgumentVector* self, global::Json.PathArgument* _First, global::Json.PathArgument* _Last, global::Json.PathArgument* _Ptr)
 	{
-		return evb(_First, _Last, _Ptr, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
+		return UninitializedCopy(_First, _Last, _Ptr, (global::std.PathArgumentAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.StorageAccessor* GetPathNodeAllocRef(global::std.StorageAccessor* self, global::std.PathArgumentAllocator* other)
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
 	internal static unsafe global::std.basic_string* UninitCopyRecordPtrs(global::std.RecordVector* self, global::std.basic_string* _First, global::std.basic_string* _Last, global::std.basic_string* _Ptr)
 	{
-		return evh(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
+		return UninitializedCopy(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
 	internal static unsafe global::std.NodeStorage* GetNodeStorageRef(global::std.NodeStorage* self, global::std.OrderedMapAllocator* other)
@@ -1170,7 +1170,7 @@ internal partial class Module1
 	internal static unsafe global::Json.PathArgument** GetUncheckedPathBase(global::Json.PathArgument*** _It)
 	{
 		global::std._Unchanged_checked_iterator_base_type_tag tag = default(global::std._Unchanged_checked_iterator_base_type_tag);
-		return euw(_It, tag);
+		return CheckedBase(_It, tag);
 	}
 
 	/// <summary>

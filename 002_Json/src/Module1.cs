@@ -243,19 +243,19 @@ internal partial class Module1
 
     internal static unsafe CString* MoveElementsAllocated(CString* _First, CString* _Last, CString* _Dest, CStringAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        return dfm(_First, _Last, _Dest, _Al);
+        return UninitializedCopy(_First, _Last, _Dest, _Al);
     }
 
 
     internal static unsafe CHILDWNDINFO* MoveChildWindowsAllocated(CHILDWNDINFO* _First, CHILDWNDINFO* _Last, CHILDWNDINFO* _Dest, ChildWindowInfoAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        return dfo(_First, _Last, _Dest, _Al);
+        return UninitializedCopy(_First, _Last, _Dest, _Al);
     }
 
 
     internal static unsafe HWND__** MoveScalarsAllocated(HWND__** _First, HWND__** _Last, HWND__** _Dest, WindowHandleAllocator* _Al, std._Undefined_move_tag moveCategory, std._Range_checked_iterator_tag rangeChecked)
     {
-        return dfq(_First, _Last, _Dest, _Al);
+        return UninitializedCopy(_First, _Last, _Dest, _Al);
     }
 
 
@@ -950,7 +950,7 @@ internal partial class Module1
 
     internal static unsafe basic_string* AllocateStringBuffer(StringAllocator* self, uint _Count)
     {
-        return dlp(_Count, null);
+        return AllocateStrings(_Count, null);
     }
 
 
@@ -1018,7 +1018,7 @@ internal partial class Module1
 
     internal static unsafe basic_string** AllocatePointerArray(PointerArrayAllocator* self, uint _Count)
     {
-        return dlz(_Count, null);
+        return AllocateStringPointers(_Count, null);
     }
 
 
