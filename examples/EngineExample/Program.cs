@@ -31,14 +31,14 @@ class Program
         EBEvent.createThreadPool();
         WaitFor(MessageCode.OsVersion);
 
-        Send(MessageCode.UserLogin, "{\"msg\":6,\"username\":\"demo\",\"pwd\":\"" + Md5("wrong-pwd") + "\"}");
+        Send(MessageCode.UserLogin, "{\"msg\":" + (int)MessageCode.UserLogin + ",\"username\":\"demo\",\"pwd\":\"" + Md5("wrong-pwd") + "\"}");
         WaitFor(MessageCode.LogError);
-        Send(MessageCode.UserLogin, "{\"msg\":6,\"username\":\"demo\",\"pwd\":\"" + Md5("secret123") + "\"}");
+        Send(MessageCode.UserLogin, "{\"msg\":" + (int)MessageCode.UserLogin + ",\"username\":\"demo\",\"pwd\":\"" + Md5("secret123") + "\"}");
         WaitFor(MessageCode.UserLogin);
 
-        Send(MessageCode.GetQRCode, "{\"msg\":2}");
+        Send(MessageCode.GetQRCode, "{\"msg\":" + (int)MessageCode.GetQRCode + "}");
         string sessionId = Regex.Match(WaitFor(MessageCode.GetQRCode), "\"sessionId\":\"([^\"]*)\"").Groups[1].Value;
-        string poll = "{\"msg\":4,\"sessionId\":\"" + sessionId + "\"}";
+        string poll = "{\"msg\":" + (int)MessageCode.GetUserStatus + ",\"sessionId\":\"" + sessionId + "\"}";
         Send(MessageCode.GetUserStatus, poll);
         WaitFor(MessageCode.GetUserFailer);
         Console.WriteLine("phone confirms session " + sessionId + ": " + (dconfirmQRSession(sessionId, "demo") == 0 ? "ok" : "refused"));

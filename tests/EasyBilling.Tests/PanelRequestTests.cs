@@ -9,11 +9,11 @@ using ZXing;
 namespace EasyBilling.Tests
 {
     /// <summary>
-    /// One test a job: each sends what the panel sends (its bean, JSON.stringify, EBEvent.raiseEvent, or the
+    /// Each test sends what a panel sends (its bean, JSON.stringify, EBEvent.raiseEvent, or the
     /// CommonFunc call it makes) and reads the answer as the panel's DispMsg does.
     /// </summary>
     [Collection("engine")]
-    public class JobTests
+    public class PanelRequestTests
     {
         // MainWindow.APP_VERSION
         private const string AppVersion = "1.0.1";
