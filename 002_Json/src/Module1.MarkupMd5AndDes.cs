@@ -335,7 +335,7 @@ internal partial class Module1 {
             memmove((void*)((nint)buffer + (nLeft + insertLength) * 2), (void*)((nint)buffer + (nLeft + nReplace) * 2), (uint)((oldLength - nLeft - nReplace) * 2));
         }
 
-        memcpy((void*)((nint)buffer + nLeft * 2), (void*)CStringGetString((ATL.CSimpleStringT*)strInsert), (uint)(insertLength * 2));
+        memcpy((void*)((nint)buffer + nLeft * 2), CStringGetString((ATL.CSimpleStringT*)strInsert), (uint)(insertLength * 2));
         CStringReleaseBufferSetLength((ATL.CSimpleStringT*)markup, newLength);
     }
 
@@ -731,10 +731,10 @@ internal partial class Module1 {
         } else {
             if (remainder != 0) {
                 *(int*)padlen = (int)datalen + 8 - remainder;
-                memcpy((void*)Out, (void*)In, datalen);
+                memcpy(Out, In, datalen);
             } else {
                 *(int*)padlen = (int)datalen;
-                memcpy((void*)Out, (void*)In, datalen);
+                memcpy(Out, In, datalen);
                 return true;
             }
 
@@ -777,7 +777,7 @@ internal partial class Module1 {
 
 
     internal static unsafe void PackBits(sbyte* Out, bool* In, int bits) {
-        memset((void*)Out, 0, (uint)(bits >> 3));
+        memset(Out, 0, (uint)(bits >> 3));
         for (int index = 0; index < bits; index = index + 1) {
             *(sbyte*)((nint)Out + (index >> 3)) = (sbyte)(*(sbyte*)((nint)Out + (index >> 3)) | *(byte*)((nint)In + index) << (7 - index & 7));
         }
@@ -796,11 +796,11 @@ internal partial class Module1 {
             result = 0;
         } else {
             buffer = (sbyte*)fsv((uint)(srcLength + 16));
-            memset((void*)buffer, 0, (uint)(srcLength + 16));
-            memcpy((void*)buffer, (void*)fpp(strSrcData), (uint)srcLength);
+            memset(buffer, 0, (uint)(srcLength + 16));
+            memcpy(buffer, fpp(strSrcData), (uint)srcLength);
             encLength = dataEncrypt(buffer, srcLength, pKey, null, 8);
             hexBuffer = (sbyte*)fsv((uint)(encLength * 2 + 1));
-            memset((void*)hexBuffer, 0, (uint)(encLength * 2 + 1));
+            memset(hexBuffer, 0, (uint)(encLength * 2 + 1));
             fgw((byte*)buffer, (byte*)hexBuffer, encLength);
             fqt(strEncData, hexBuffer);
             fpq(buffer);
@@ -822,10 +822,10 @@ internal partial class Module1 {
             result = 1;
         } else {
             buffer = (sbyte*)fsv((uint)srcLength);
-            memset((void*)buffer, 0, (uint)srcLength);
-            memcpy((void*)buffer, (void*)fpp(strSrcData), (uint)srcLength);
+            memset(buffer, 0, (uint)srcLength);
+            memcpy(buffer, fpp(strSrcData), (uint)srcLength);
             decoded = (sbyte*)fsv((uint)(srcLength / 2 + 1));
-            memset((void*)decoded, 0, (uint)(srcLength / 2 + 1));
+            memset(decoded, 0, (uint)(srcLength / 2 + 1));
             fgx((byte*)buffer, (byte*)decoded, srcLength);
             int decLength = dataDecrypt(decoded, srcLength / 2, pKey, null, 8);
             fqt(strData, decoded);

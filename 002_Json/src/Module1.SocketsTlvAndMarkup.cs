@@ -167,7 +167,7 @@ internal partial class Module1
 
     internal static unsafe void FreeNode(std.SockPackNodeAllocator* d, std.SockPackListNodes._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.SockPackListNodes._Node* AllocateNode(std.SockPackNodeAllocator* d, uint _Count)
@@ -290,7 +290,7 @@ internal partial class Module1
 
     internal static unsafe void ConstructNodePointer(std.SockPackListNodes._Node** _Ptr, std.SockPackListNodes._Node** _Val)
     {
-        std.SockPackListNodes._Node** place = (std.SockPackListNodes._Node**)PlacementNew(4u, (void*)_Ptr);
+        std.SockPackListNodes._Node** place = (std.SockPackListNodes._Node**)PlacementNew(4u, _Ptr);
         if (place != null)
         {
             *place = *_Val;
@@ -479,7 +479,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateTlv(std.TlvAllocator* d, tag_TLV* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe tag_TLV* AllocateTlv(std.TlvAllocator* d, uint _Count)
@@ -700,7 +700,7 @@ internal partial class Module1
             // count is exact.
             pBuffer[len] = 0;
             fqt(strOut, pBuffer);
-            free((void*)pBuffer);
+            free(pBuffer);
         }
         return len;
     }
@@ -923,7 +923,7 @@ internal partial class Module1
     internal static unsafe void ClearElemPos(CMarkup.ElemPos* d)
     {
         // Zeroes all 32 bytes of the record, both bit-packed ints included.
-        memset((void*)d, 0, 32u);
+        memset(d, 0, 32u);
     }
 
     internal static unsafe CMarkup.NodePos* CreateNodePos(CMarkup.NodePos* d)
@@ -952,7 +952,7 @@ internal partial class Module1
         uint bytes = (uint)nSize <= 1073741823u ? (uint)(nSize * 4) : uint.MaxValue;
         CMarkup.SavedPos** table = (CMarkup.SavedPos**)fsv(bytes);
         *(CMarkup.SavedPos***)d = table;
-        memset((void*)table, 0, (uint)(nSize * 4));
+        memset(table, 0, (uint)(nSize * 4));
         return d;
     }
 

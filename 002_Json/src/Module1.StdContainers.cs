@@ -1086,7 +1086,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocateNodeSlot(global::std.TreeNodeScope._Node** _Ptr, global::std.TreeNodeScope._Node** _Val)
 	{
-		void* _Where = (void*)_Ptr;
+		void* _Where = _Ptr;
 		// Constructs a 4-byte pointer slot at _Ptr. The value is written only when a non-null
 		// address comes back.
 		global::std.TreeNodeScope._Node** slot = (global::std.TreeNodeScope._Node**)PlacementNew((uint)4, _Where);
@@ -1113,7 +1113,7 @@ internal partial class Module1
 			delete(node);
 		}
 
-		return (void*)node;
+		return node;
 	}
 
 	internal static unsafe void DestroyNodeValue(global::std.TreeNodeScope._Node* node)
