@@ -145,9 +145,9 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe std.TreeNodeScope._Node* AllocateTreeNodes(uint A0, int A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string* UninitializedCopy(std.RecordConstIterator A0, std.RecordConstIterator A1, std.basic_string* A2, std.StringAllocator* A3);
+	internal static extern unsafe std.basic_string* UninitializedCopy(std.StringConstIterator A0, std.StringConstIterator A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe std.basic_string* UninitializedCopy(std.RecordIterator A0, std.RecordIterator A1, std.basic_string* A2, std.StringAllocator* A3);
+	internal static extern unsafe std.basic_string* UninitializedCopy(std.StringIterator A0, std.StringIterator A1, std.basic_string* A2, std.StringAllocator* A3);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe Json.PathArgument** UninitializedCopy(Json.PathArgument** A0, Json.PathArgument** A1, Json.PathArgument** A2, std.PathArgumentPtrAllocator* A3);
 	[DllImport("DradeLor.dll")]

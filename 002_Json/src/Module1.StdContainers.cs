@@ -425,10 +425,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Counts 28-byte records from the buffer start (+12) to the end of the filled ones (+16), not
+	/// Counts 28-byte strings from the buffer start (+12) to the end of the filled ones (+16), not
 	/// to the end of the reserved block (+20). A null buffer gives 0, for example 140 bytes gives 5.
 	/// </summary>
-	internal static unsafe uint GetSize(global::std.RecordVector* self)
+	internal static unsafe uint GetSize(global::std.StringVector* self)
 	{
 		int size;
 		if (*(sbyte**)((sbyte*)self + 12) == null)
@@ -443,31 +443,31 @@ internal partial class Module1
 		return (uint)size;
 	}
 
-	internal static unsafe global::std.RecordIterator* BeginIterator(global::std.RecordVector* self, global::std.RecordIterator* result)
+	internal static unsafe global::std.StringIterator* BeginIterator(global::std.StringVector* self, global::std.StringIterator* result)
 	{
-		MakeRecordIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
+		MakeStringIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
 		return result;
 	}
 
-	internal static unsafe global::std.RecordConstIterator* BeginIterator(global::std.RecordVector* self, global::std.RecordConstIterator* result)
+	internal static unsafe global::std.StringConstIterator* BeginIterator(global::std.StringVector* self, global::std.StringConstIterator* result)
 	{
-		MakeRecordConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
+		MakeStringConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 12), (global::std._Container_base_aux*)self);
 		return result;
 	}
 
-	internal static unsafe global::std.RecordIterator* EndIterator(global::std.RecordVector* self, global::std.RecordIterator* result)
+	internal static unsafe global::std.StringIterator* EndIterator(global::std.StringVector* self, global::std.StringIterator* result)
 	{
-		MakeRecordIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
+		MakeStringIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
 		return result;
 	}
 
-	internal static unsafe global::std.RecordConstIterator* EndIterator(global::std.RecordVector* self, global::std.RecordConstIterator* result)
+	internal static unsafe global::std.StringConstIterator* EndIterator(global::std.StringVector* self, global::std.StringConstIterator* result)
 	{
-		MakeRecordConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
+		MakeStringConstIterator(result, *(global::std.basic_string**)((sbyte*)self + 16), (global::std._Container_base_aux*)self);
 		return result;
 	}
 
-	internal static unsafe uint GetCapacity(global::std.RecordVector* self)
+	internal static unsafe uint GetCapacity(global::std.StringVector* self)
 	{
 		return GetMaxSize((global::std.StringAllocator*)((sbyte*)self + 8));
 	}
@@ -477,7 +477,7 @@ internal partial class Module1
 	/// buffer. A zero request returns false, and any nonzero request returns true.
 	/// </summary>
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool ReserveRecords(global::std.RecordVector* self, uint _Capacity)
+	internal static unsafe bool ReserveStrings(global::std.StringVector* self, uint _Capacity)
 	{
 		*(global::std.basic_string**)((sbyte*)self + 12) = null;
 		*(global::std.basic_string**)((sbyte*)self + 16) = null;
@@ -507,9 +507,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Records are 28 bytes apart, so filling 2 records starting at p returns p + 56.
+	/// Strings are 28 bytes apart, so filling 2 strings starting at p returns p + 56.
 	/// </summary>
-	internal static unsafe global::std.basic_string* UninitFillRecords(global::std.RecordVector* self, global::std.basic_string* _Ptr, uint _Count, global::std.basic_string* _Val)
+	internal static unsafe global::std.basic_string* UninitFillStrings(global::std.StringVector* self, global::std.basic_string* _Ptr, uint _Count, global::std.basic_string* _Val)
 	{
 		UninitializedFillN(_Ptr, (uint)_Count, _Val, (global::std.StringAllocator*)((sbyte*)self + 8));
 		return (global::std.basic_string*)((sbyte*)_Ptr + _Count * 28);
@@ -730,10 +730,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The record iterator follows the same rule: a null container or a pointer outside [first,
+	/// The string iterator follows the same rule: a null container or a pointer outside [first,
 	/// last] goes to the invalid-parameter handler.
 	/// </summary>
-	internal static unsafe global::std.RecordConstIterator* MakeRecordConstIterator(global::std.RecordConstIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
+	internal static unsafe global::std.StringConstIterator* MakeStringConstIterator(global::std.StringConstIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
 	{
 		InitDequeIteratorBase((DequeIteratorBase*)self);
 		if (_Pvector == null || *(global::std.basic_string**)((sbyte*)_Pvector + 12) > _Ptr || _Ptr > *(global::std.basic_string**)((sbyte*)_Pvector + 16))
@@ -746,20 +746,20 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe int RecordDistance(global::std.RecordConstIterator* self, global::std.RecordConstIterator* _Right)
+	internal static unsafe int StringIteratorDistance(global::std.StringConstIterator* self, global::std.StringConstIterator* _Right)
 	{
 		if (!IsIteratorValid((global::std._Iterator_base_aux*)self) || !IteratorsEqual((global::std._Iterator_base_aux*)self, (global::std._Iterator_base_aux*)_Right))
 		{
 			_invalid_parameter_noinfo();
 		}
 
-		// Records are 28 bytes apart, so 84 bytes gives 3.
+		// Strings are 28 bytes apart, so 84 bytes gives 3.
 		return (int)(*(sbyte**)((sbyte*)self + 4) - *(sbyte**)((sbyte*)_Right + 4)) / 28;
 	}
 
-	internal static unsafe global::std.RecordIterator* MakeRecordIterator(global::std.RecordIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
+	internal static unsafe global::std.StringIterator* MakeStringIterator(global::std.StringIterator* self, global::std.basic_string* _Ptr, global::std._Container_base_aux* _Pvector)
 	{
-		MakeRecordConstIterator((global::std.RecordConstIterator*)self, _Ptr, _Pvector);
+		MakeStringConstIterator((global::std.StringConstIterator*)self, _Ptr, _Pvector);
 		return self;
 	}
 
@@ -841,9 +841,9 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::std.RecordIterator* AdvanceRecordIterator(global::std.RecordIterator* self, int _Off)
+	internal static unsafe global::std.StringIterator* AdvanceStringIterator(global::std.StringIterator* self, int _Off)
 	{
-		OffsetRecordConstIterator((global::std.RecordConstIterator*)self, _Off);
+		OffsetStringConstIterator((global::std.StringConstIterator*)self, _Off);
 		return self;
 	}
 
@@ -882,7 +882,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe global::std.RecordConstIterator* OffsetRecordConstIterator(global::std.RecordConstIterator* self, int _Off)
+	internal static unsafe global::std.StringConstIterator* OffsetStringConstIterator(global::std.StringConstIterator* self, int _Off)
 	{
 		if (!IsIteratorValid((global::std._Iterator_base_aux*)self))
 		{
@@ -1027,12 +1027,12 @@ internal partial class Module1
 		return inRange != 0;
 	}
 
-	internal static unsafe global::std.basic_string* UninitCopyRecords(global::std.RecordVector* self, global::std.RecordConstIterator _First, global::std.RecordConstIterator _Last, global::std.basic_string* _Ptr)
+	internal static unsafe global::std.basic_string* UninitCopyStrings(global::std.StringVector* self, global::std.StringConstIterator _First, global::std.StringConstIterator _Last, global::std.basic_string* _Ptr)
 	{
 		return UninitializedCopy(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
 
-	internal static unsafe global::std.basic_string* UninitCopyRecordIters(global::std.RecordVector* self, global::std.RecordIterator _First, global::std.RecordIterator _Last, global::std.basic_string* _Ptr)
+	internal static unsafe global::std.basic_string* UninitCopyStringIters(global::std.StringVector* self, global::std.StringIterator _First, global::std.StringIterator _Last, global::std.basic_string* _Ptr)
 	{
 		return UninitializedCopy(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}
@@ -1074,7 +1074,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe global::std.basic_string* UninitCopyRecordPtrs(global::std.RecordVector* self, global::std.basic_string* _First, global::std.basic_string* _Last, global::std.basic_string* _Ptr)
+	internal static unsafe global::std.basic_string* UninitCopyStringPtrs(global::std.StringVector* self, global::std.basic_string* _First, global::std.basic_string* _Last, global::std.basic_string* _Ptr)
 	{
 		return UninitializedCopy(_First, _Last, _Ptr, (global::std.StringAllocator*)((sbyte*)self + 8));
 	}

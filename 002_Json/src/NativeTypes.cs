@@ -302,11 +302,11 @@ namespace std
 	[NativeCppClass]
 	internal struct random_access_iterator_tag { }
 	[NativeCppClass]
-	internal struct RecordConstIterator { }
+	internal struct StringConstIterator { }
 	[NativeCppClass]
-	internal struct RecordIterator { }
+	internal struct StringIterator { }
 	[NativeCppClass]
-	internal struct RecordVector { }
+	internal struct StringVector { }
 	[NativeCppClass]
 	internal struct StorageAccessor { }
 	[NativeCppClass]
