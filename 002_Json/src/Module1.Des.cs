@@ -55,7 +55,7 @@ internal partial class Module1
 
 	internal unsafe static int dataEncrypt(sbyte* data, int dlen, sbyte* keyl, sbyte* keyr, sbyte keylen)
 	{
-		sbyte* ptr = (sbyte*)fsv((uint)(dlen + 16));
+		sbyte* ptr = (sbyte*)AllocateBuffer((uint)(dlen + 16));
 		memset(ptr, 0, (uint)(dlen + 16));
 		memcpy(ptr, data, (uint)dlen);
 		int num = dlen % 8;
@@ -69,7 +69,7 @@ internal partial class Module1
 			}
 			memcpy(data, ptr, (uint)(dlen + num));
 		}
-		fpq(ptr);
+		FreeBuffer(ptr);
 		return dlen + num;
 	}
 

@@ -189,9 +189,9 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe tag_TLV* fgi(tag_TLV* A0, tag_TLV* A1, tag_TLV* A2, std.TlvAllocator* A3);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fgw(byte* A0, byte* A1, int A2);
+	internal static extern unsafe void BytesToHex(byte* A0, byte* A1, int A2);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fgx(byte* A0, byte* A1, int A2);
+	internal static extern unsafe void HexToBytes(byte* A0, byte* A1, int A2);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe int fic(CMarkup.ElemPos* A0);
 	[DllImport("DradeLor.dll")]
@@ -228,9 +228,9 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fpo(std.basic_string* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe sbyte* fpp(std.basic_string* A0);
+	internal static extern unsafe sbyte* StringCStr(std.basic_string* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fpq(void* A0);
+	internal static extern unsafe void FreeBuffer(void* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fpv(CString* A0, CString* A1);
 	[DllImport("DradeLor.dll")]
@@ -264,15 +264,15 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void CStringEmpty(ATL.CSimpleStringT* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void fqt(std.basic_string* A0, sbyte* A1);
+	internal static extern unsafe void StringAssign(std.basic_string* A0, sbyte* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe sbyte* fqw(std.basic_string* A0, uint A1);
+	internal static extern unsafe sbyte* StringAt(std.basic_string* A0, uint A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe uint fqx(std.basic_string* A0);
+	internal static extern unsafe uint StringSize(std.basic_string* A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void* fsv(uint A0);
+	internal static extern unsafe void* AllocateBuffer(uint A0);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void ftd(std.basic_string* A0);
+	internal static extern unsafe void StringClear(std.basic_string* A0);
 
 	[DllImport("kernel32.dll")]
 	internal static extern unsafe int CloseHandle(void* hObject);

@@ -787,24 +787,24 @@ internal partial class Module1 {
 
 
     internal static unsafe int DesEncryptString(UTIL_DES* des, sbyte* pKey, basic_string* strSrcData, basic_string* strEncData) {
-        ftd(strEncData);
+        StringClear(strEncData);
         sbyte* buffer;
-        int srcLength = (int)fqx(strSrcData);
+        int srcLength = (int)StringSize(strSrcData);
         sbyte* hexBuffer;
         int encLength, result;
         if (srcLength == 0) {
             result = 0;
         } else {
-            buffer = (sbyte*)fsv((uint)(srcLength + 16));
+            buffer = (sbyte*)AllocateBuffer((uint)(srcLength + 16));
             memset(buffer, 0, (uint)(srcLength + 16));
-            memcpy(buffer, fpp(strSrcData), (uint)srcLength);
+            memcpy(buffer, StringCStr(strSrcData), (uint)srcLength);
             encLength = dataEncrypt(buffer, srcLength, pKey, null, 8);
-            hexBuffer = (sbyte*)fsv((uint)(encLength * 2 + 1));
+            hexBuffer = (sbyte*)AllocateBuffer((uint)(encLength * 2 + 1));
             memset(hexBuffer, 0, (uint)(encLength * 2 + 1));
-            fgw((byte*)buffer, (byte*)hexBuffer, encLength);
-            fqt(strEncData, hexBuffer);
-            fpq(buffer);
-            fpq(hexBuffer);
+            BytesToHex((byte*)buffer, (byte*)hexBuffer, encLength);
+            StringAssign(strEncData, hexBuffer);
+            FreeBuffer(buffer);
+            FreeBuffer(hexBuffer);
             result = 0;
         }
 
@@ -814,23 +814,23 @@ internal partial class Module1 {
 
 
     internal static unsafe int DesDecryptString(UTIL_DES* des, sbyte* pKey, basic_string* strSrcData, basic_string* strData) {
-        ftd(strData);
-        int srcLength = (int)fqx(strSrcData);
+        StringClear(strData);
+        int srcLength = (int)StringSize(strSrcData);
         sbyte* decoded, buffer;
         int result;
         if (srcLength == 0 || srcLength % 8 != 0) {
             result = 1;
         } else {
-            buffer = (sbyte*)fsv((uint)srcLength);
+            buffer = (sbyte*)AllocateBuffer((uint)srcLength);
             memset(buffer, 0, (uint)srcLength);
-            memcpy(buffer, fpp(strSrcData), (uint)srcLength);
-            decoded = (sbyte*)fsv((uint)(srcLength / 2 + 1));
+            memcpy(buffer, StringCStr(strSrcData), (uint)srcLength);
+            decoded = (sbyte*)AllocateBuffer((uint)(srcLength / 2 + 1));
             memset(decoded, 0, (uint)(srcLength / 2 + 1));
-            fgx((byte*)buffer, (byte*)decoded, srcLength);
+            HexToBytes((byte*)buffer, (byte*)decoded, srcLength);
             int decLength = dataDecrypt(decoded, srcLength / 2, pKey, null, 8);
-            fqt(strData, decoded);
-            fpq(buffer);
-            fpq(decoded);
+            StringAssign(strData, decoded);
+            FreeBuffer(buffer);
+            FreeBuffer(decoded);
             result = 0;
         }
 

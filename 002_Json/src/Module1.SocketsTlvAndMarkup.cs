@@ -357,7 +357,7 @@ internal partial class Module1
         {
             // Frees the pointer at +4 of each element but leaves the vector itself and its
             // elements in place.
-            fpq(*(void**)((byte*)fdz(vecParams, i) + 4));
+            FreeBuffer(*(void**)((byte*)fdz(vecParams, i) + 4));
         }
     }
 
@@ -699,7 +699,7 @@ internal partial class Module1
             // The terminator is written explicitly because the converted input carries none when
             // count is exact.
             pBuffer[len] = 0;
-            fqt(strOut, pBuffer);
+            StringAssign(strOut, pBuffer);
             free(pBuffer);
         }
         return len;
@@ -950,7 +950,7 @@ internal partial class Module1
         // 1073741823 is uint.MaxValue / 4. A larger nSize makes the request uint.MaxValue instead
         // of a wrapped small size.
         uint bytes = (uint)nSize <= 1073741823u ? (uint)(nSize * 4) : uint.MaxValue;
-        CMarkup.SavedPos** table = (CMarkup.SavedPos**)fsv(bytes);
+        CMarkup.SavedPos** table = (CMarkup.SavedPos**)AllocateBuffer(bytes);
         *(CMarkup.SavedPos***)d = table;
         memset(table, 0, (uint)(nSize * 4));
         return d;

@@ -710,9 +710,9 @@ internal partial class Module1
     internal static unsafe bool IsNumberString(basic_string* str)
     {
         int index = 0;
-        while ((uint)index < fqx(str))
+        while ((uint)index < StringSize(str))
         {
-            if (*fqw(str, (uint)index) >= 48 && *fqw(str, (uint)index) <= 57)
+            if (*StringAt(str, (uint)index) >= 48 && *StringAt(str, (uint)index) <= 57)
             {
                 index = checked(index + 1);
                 continue;
