@@ -169,7 +169,7 @@ internal partial class Module1
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void fdi(SOCK_PACK* A0, SOCK_PACK* A1);
 	[DllImport("DradeLor.dll")]
-	internal static extern unsafe void* fdz(std.TlvVector* A0, uint A1);
+	internal static extern unsafe void* TlvAt(std.TlvVector* A0, uint A1);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe void DestroyContainerBase(std.TlvVectorBase* A0);
 	[DllImport("DradeLor.dll")]
@@ -208,7 +208,7 @@ internal partial class Module1
 	internal static extern unsafe void fjg(CMarkup* A0, int A1, int A2, int A3);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool fjq(FilePathString A0, CString* A1, CString* A2, int* A3);
+	internal static extern unsafe bool ReadTextFile(FilePathString A0, CString* A1, CString* A2, int* A3);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool fjs(FilePathString A0, CString* A1, CString* A2, int* A3);
@@ -216,7 +216,7 @@ internal partial class Module1
 	internal static extern unsafe void fks(CMarkup* A0, int A1);
 	[DllImport("DradeLor.dll")]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool fkt(CMarkup* A0);
+	internal static extern unsafe bool ParseDocument(CMarkup* A0);
 	[DllImport("DradeLor.dll")]
 	internal static extern unsafe int flr(CMarkup* A0, int A1);
 	[DllImport("DradeLor.dll")]

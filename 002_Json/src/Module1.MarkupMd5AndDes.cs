@@ -84,7 +84,7 @@ internal partial class Module1 {
         }
 
         CStringEmpty((ATL.CSimpleStringT*)((nint)markup + 4));
-        return fkt(markup);
+        return ParseDocument(markup);
     }
 
 
@@ -93,7 +93,7 @@ internal partial class Module1 {
     internal static unsafe bool LoadDocument(CMarkup* markup, CString* strDoc) {
         fqo((CString*)markup, strDoc);
         CStringEmpty((ATL.CSimpleStringT*)((nint)markup + 4));
-        return fkt(markup);
+        return ParseDocument(markup);
     }
 
 
@@ -115,10 +115,10 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool LoadFile(CMarkup* markup, FilePathString szFileName) {
         bool result;
-        if (!fjq(szFileName, (CString*)markup, (CString*)((nint)markup + 4), (int*)((nint)markup + 40))) {
+        if (!ReadTextFile(szFileName, (CString*)markup, (CString*)((nint)markup + 4), (int*)((nint)markup + 40))) {
             result = false;
         } else {
-            result = fkt(markup);
+            result = ParseDocument(markup);
         }
 
         return result;

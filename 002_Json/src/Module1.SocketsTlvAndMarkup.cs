@@ -357,7 +357,7 @@ internal partial class Module1
         {
             // Frees the pointer at +4 of each element but leaves the vector itself and its
             // elements in place.
-            FreeBuffer(*(void**)((byte*)fdz(vecParams, i) + 4));
+            FreeBuffer(*(void**)((byte*)TlvAt(vecParams, i) + 4));
         }
     }
 
